@@ -1,0 +1,52 @@
+using Newtonsoft.Json;
+
+namespace Model.Data
+{
+    /// <summary>
+    /// Two signatures are equal when their image path and token match; IsActive and Id are ignored.
+    /// </summary>
+    public class Signature
+    {
+        public string PathImage { get; set; }
+        public string Token { get; set; }
+        public bool IsActive { get; set; }
+        public int Id { get; set; }
+
+        public Signature()
+        {
+        }
+
+        /// <summary>
+        /// Copies only PathImage and Token, so the copy starts inactive with Id 0.
+        /// </summary>
+        public Signature(Signature sign)
+        {
+            this.PathImage = sign.PathImage;
+            this.Token = sign.Token;
+        }
+
+        public override string ToString()
+        {
+            return JsonConvert.SerializeObject(this);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+            {
+                return false;
+            }
+            Signature cfgObj = (Signature)obj;
+            if (PathImage.Equals(cfgObj.PathImage) && Token.Equals(cfgObj.Token))
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Model.Ultility;
+
+namespace Model.Device
+{
+    /// <summary>
+    /// Success is 0, so an unset value reads as Success.
+    /// </summary>
+    public enum DeviceScanningState
+    {
+        Success, Scanning, Error
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Model.Data;
+using Model.Extension;
+using Model.Pattern;
+namespace Model.Utils
+{
+    /// <summary>
+    /// Exports many books in one queued job and counts completions from the global Book save
+    /// notifications.
+    /// </summary>
+    public class Exporter
+    {
+        public Notification Notification;
+        public Exporter()
+        {
+            Notification = new Notification();
+            // The handler is on a static event and is never removed, so each Exporter lives on and
+            // counts every book's successful save, not only its own.
+            Book.PropertyChanged += Book_PropertyChanged;
+        }
+
+        private void Book_PropertyChanged(object sender, PropertyEventArgs<PropertyState> e)
+        {
+            Book book = (Book)sender;
+            if (e.Name == nameof(book.Property.SaveState))
+            {
+                if (e.NewValue == PropertyState.Success)
+                {
+                    Notification.Complete(true);
+                }
+            }
+        }
+
+        public void Export(List<Book> books, string folder, OutputExtension format = OutputExtension.Pdf, bool withProperty = false)
+        {
+            Handler.Post(() =>
+            {
+                Notification.Begin(books.Count);
+                foreach (var b in books)
+                {
+                    // The file name is the book name under the folder; the extension is appended
+                    // by the writer.
+                    b.Export(folder + "/" + b.Name, format, withProperty);
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace View
+{
+    public partial class FieldComboboxMultichoice : UserControl
+    {
+        /// <summary>
+        /// Search typing is debounced. Each keystroke restarts a 200 ms timer, and the list is
+        /// filtered once, when the timer fires.
+        /// </summary>
+        private Timer _searchTimer;
+        private string _searchPattern;
+        private List<CheckboxComboBoxValue> _Items;
+
+        private class CheckboxComboBoxValue
+        {
+            public string DisplayValue { get; set; }
+            public bool Checked { get; set; }
+
+            public override string ToString()
+            {
+                return DisplayValue;
+            }
+        }
+
+        public FieldComboboxMultichoice()
+        {
+            InitializeComponent();
+
+            this._Items = new List<CheckboxComboBoxValue>();
+
+            cbbmSelectField.MouseWheel += comboBox1_MouseWheel;
+            // The timer starts enabled, so ApplySearch runs once about 200 ms after construction
+            // with an empty pattern. It then stops itself.
+            _searchTimer = new Timer()
+            {
+                Interval = 200,
+                Enabled = true
+            };
+            _searchTimer.Tick += (s, e) =>
+            {
+                ApplySearch();
+            };
+            cbbmSelectField.SearchChanged += this.CbbmSelectField_SearchChanged;
+            cbbmSelectField.CheckBoxCheckedChanged += CbbmSelectField_CheckBoxCheckedChanged;
+
+            lbError.Text = "";
+        }
+
+        private void CbbmSelectField_CheckBoxCheckedChanged(object sender, System.EventArgs e)
+        {
+            var comboCheckbox = (PresentationControls.CheckBoxComboBoxItem)sender;
+            if (comboCheckbox.ComboBoxItem is CheckboxComboBoxValue)
+            {
+                var item = (CheckboxComboBoxValue)comboCheckbox.ComboBoxItem;
+                item.Checked = ((CheckBox)comboCheckbox).Checked;
+            }
+        }
+
+        /// <summary>
+        /// Items are wrapped so their checked state survives refiltering. _Items keeps every item;
+        /// the combo box holds only the visible ones.
+        /// </summary>
+        public void Add(object item)
+        {
+            var m = new CheckboxComboBoxValue()
+            {
+                Checked = false,
+                DisplayValue = item.ToString()
+            };
+            this._Items.Add(m);
+            this.cbbmSelectField.Items.Add(m);
+        }
+
+        private void CbbmSelectField_SearchChanged(object sender, System.EventArgs e)
+        {
+            var cbmb = (TextBox)sender;
+            this._searchPattern = cbmb.Text.ToLower();
+
+            _searchTimer.Stop();
+            _searchTimer.Start();
+        }
+
+        private void ApplySearch()
+        {
+            cbbmSelectField.Clear();
+            if (string.IsNullOrEmpty(this._searchPattern))
+            {
+                this.cbbmSelectField.Items.AddRange(_Items.ToArray());
+            }
+            else
+            {
+                // Checked items always stay visible. Matching is a case-insensitive substring
+                // test, so "ab" matches "Cable".
+                this.cbbmSelectField.Items.AddRange(_Items.FindAll(p => p.Checked || p.DisplayValue.ToLower().Contains(_searchPattern)).ToArray());
+            }
+            cbbmSelectField.RefreshView();
+
+            _searchTimer.Stop();
+        }
+
+        /// <summary>
+        /// Wheel scrolling is swallowed while the list is closed, so it cannot change the selection
+        /// by accident.
+        /// </summary>
+        private void comboBox1_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (!cbbmSelectField.DroppedDown)
+            {
+                ((HandledMouseEventArgs)e).Handled = true;
+            }
+        }
+    }
+}
