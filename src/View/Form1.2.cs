@@ -9,12 +9,10 @@ using System.Reflection;
 using System.ComponentModel;
 using Model.Pattern;
 using Model.Data;
-using Model.Printer;
 using Model.Extension;
 using Model.Device;
 using Model.Settings;
 using Model.Logging;
-using Model.Results;
 using Model.Session;
 using Model.Network;
 using Newtonsoft.Json;
@@ -738,20 +736,21 @@ namespace View
             {
 
                 Logger.Debug(string.Format("Select config {0}", e.RowIndex));
-                int rowIndex = e.RowIndex;
+                int rowIndex = (this._curPageConfigs - 1) * this.PAGE_SIZE_CONFIG + e.RowIndex;
                 Logger.Debug(string.Format("Switch current configScan to {0}", this._configScan));
-                // The grid row index is used directly as the position in _listConfig, so the grid
-                // rows and that list must stay in the same order.
+                // The row on the shown page plus the page's offset is the position in _listConfig,
+                // so the grid rows and that list must stay in the same order.
                 this._configScan = _listConfig[rowIndex];
                 this._scanner.Connect(_configScan);
             }
             else if (colIndex == headerDeleteConnection.Index)
             {
                 Logger.Debug(string.Format("Delete config {0}", e.RowIndex));
-                int rowIndex = e.RowIndex;
+                int rowIndex = (this._curPageConfigs - 1) * this.PAGE_SIZE_CONFIG + e.RowIndex;
                 List<Configuration> _listConfigs = _configManager.GetAllConfigurations();
-                // Deletion goes by row index into the manager's full configuration list, and the
-                // active configuration is refused.
+                // Deletion goes by the row's position in the manager's full configuration list
+                // (row on the shown page plus the page's offset), and the active configuration is
+                // refused.
                 if (_listConfigs[rowIndex].IsActive)
                 {
                     Model.Logging.Message.Error("Cấu hình đang hoạt động không thể xóa!", null);

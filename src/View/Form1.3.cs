@@ -1,20 +1,11 @@
 using AxFiScnLib;
-using CMC.TS.Security.SCA;
-using CMC.TS.Security.SCA.Resources;
-using HTTP;
-using Integration.MainGateway;
-using Integration.Profile;
 using Model.Data;
 using Model.Extension;
 using Model.Logging;
 using Model.Pattern;
-using Model.Scanner_;
 using Model.Settings;
-using Model.Utilities;
-using Model.Validator;
 using Newtonsoft.Json;
 using PresentationControls;
-using Security;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -23,7 +14,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using UScanV2.Properties;
 
 namespace View
 {
@@ -138,7 +128,7 @@ namespace View
 				if (flag2)
 				{
 					Model.Logging.Logger.Debug(string.Format("Select signature {0}", e.RowIndex));
-					int selectedIndex = e.RowIndex;
+					int selectedIndex = (this._curPageSignature - 1) * this.PAGE_SIZE_SIGNATURE + e.RowIndex;
 					this._signManager.Active(selectedIndex);
 				}
 				else
@@ -147,10 +137,8 @@ namespace View
 					if (flag3)
 					{
 						Model.Logging.Logger.Debug(string.Format("Delete signature {0}", e.RowIndex));
-						int selectCell = e.RowIndex;
+						int selectCell = (this._curPageSignature - 1) * this.PAGE_SIZE_SIGNATURE + e.RowIndex;
 						List<Signature> signatures = this._signManager.GetAllSignatures();
-						// selectCell is a row on the shown page but indexes the full signature
-						// list, which matches only on the first page.
 						bool isActive = signatures[selectCell].IsActive;
 						if (isActive)
 						{
@@ -502,7 +490,7 @@ namespace View
 
 		private void Form1_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			this.Shutdown();
+			Shutdown();
 		}
 
 		private void UpdateOldConfigureTable()
@@ -607,9 +595,9 @@ namespace View
 					}
 				}
 				DocumentState filterStatus = (DocumentState)this.cbbDocStatus.SelectedValue;
-				// DocumentState.Free in the status combo means no status filter; otherwise only
+				// DocumentState.None in the status combo means no status filter; otherwise only
 				// the last modification's state is compared.
-				bool flag2 = filterStatus != DocumentState.Free;
+				bool flag2 = filterStatus != DocumentState.None;
 				if (flag2)
 				{
 					// Last() throws if a book has no modifications, so every listed book is

@@ -12,10 +12,7 @@ using Model.Device;
 using Model.Logging;
 using Model.Pattern;
 using Model.Upload;
-using UScanV2.CommonControl;
-using UScanV2.Model.Unity;
-using UScanV2.View.Common;
-using UScanV2.ViewModel;
+using Message = Model.Logging.Message;
 
 namespace View
 {

@@ -9,7 +9,6 @@ using Model.Session;
 using Model.Settings;
 using Model.Upload;
 using Model.Utils;
-using RtfWriter35;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +17,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Message = Model.Logging.Message;
-using static RtfWriter35.RtfDocument;
 using System.Net.Http;
 
 namespace View

@@ -549,7 +549,7 @@ namespace Model.Data
         private async System.Threading.Tasks.Task Get()
         {
             Logger.Debug("Get EDocTypes");
-            string url = "http://appdemo.example:4600/edoc/DOC/UScan/GetEDocTypes";
+            string url = ConfigurationManager.GetInstance().ServerUrl + "/edoc/DOC/UScan/GetEDocTypes";
             System.Net.Http.HttpResponseMessage response = await mSession.Client.GetAsync(url);
             Logger.Debug(string.Format("Get EDocTypes response: {0}", response.StatusCode));
             if (response.StatusCode == System.Net.HttpStatusCode.OK)

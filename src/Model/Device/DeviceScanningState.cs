@@ -1,4 +1,3 @@
-using Model.Ultility;
 
 namespace Model.Device
 {

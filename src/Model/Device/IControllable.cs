@@ -1,4 +1,3 @@
-using Model.Ultility;
 using Model.Settings;
 
 namespace Model.Device

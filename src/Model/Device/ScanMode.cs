@@ -1,4 +1,3 @@
-using Model.Ultility;
 using System;
 using System.ComponentModel;
 

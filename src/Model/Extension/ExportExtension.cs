@@ -303,16 +303,15 @@ namespace Model.Extension
             if (withProperty == true)
                 book.ExportProperty(doc);
 
-            // Signing here happens before Close, so the file at the path is not yet finished when
-            // the signer opens it; ToPdf closes first.
+            // The document is closed before signing so the signer reads a complete file from the
+            // path.
+            doc.Close();
             if (book.Property.SignForBook != null)
             {
                 Logger.Debug($"Sign while export {book.Name}");
 
                 Singleton<SignatureManager>.GetInstance().Sign(path, book.Property.SignForBook);
             }
-                
-            doc.Close();
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using ImageMagick;
 using Model.Data;
 using Model.Logging;
@@ -28,15 +29,16 @@ namespace Model.Extension
         private static void ImportPdf(this Book book, string path)
         {
             // Pdf to png
-            String tempDir = book.PageDirectory + "\\temp\\";
+            String tempDir = book.PageDirectory + "/temp/";
 
             if (!Directory.Exists(tempDir))
             {
                 Directory.CreateDirectory(tempDir);
             }
             var watcher = new FileSystemWatcher(tempDir);
-            // Only LastWrite changes are watched; the handler may fire more than once for a file,
-            // and a later read of a deleted file throws inside the handler.
+            // Only LastWrite changes are watched; the handler may fire more than once for a file or
+            // while it is still being written: such a read fails and the page is taken by a later
+            // event or by the sweep after the converter ends.
             watcher.NotifyFilter = NotifyFilters.LastWrite;
             // Only watch *.png file.
             watcher.Filter = "*.png";
@@ -46,10 +48,7 @@ namespace Model.Extension
             watcher.Changed += (object source, FileSystemEventArgs e) =>
             {
                 Logger.Debug($"OnFileSystemChanged {e.FullPath}");
-                var img = Image.FromFile(e.FullPath);
-                book.AddPage(img);
-                img.Dispose();
-                File.Delete(e.FullPath);
+                book.AddPngPage(e.FullPath);
             };
             Process proc;
             lock (s_lock)
@@ -72,8 +71,30 @@ namespace Model.Extension
                 s_process.Remove(book.Name);
             }
             watcher.Dispose();
+            foreach (string png in Directory.GetFiles(tempDir, "*.png").OrderBy(f => f, StringComparer.Ordinal))
+            {
+                book.AddPngPage(png);
+            }
             Directory.Delete(tempDir, true);
             Logger.Debug($"ImportPdf for {path} exit with code {proc.ExitCode}");
+        }
+
+        private static void AddPngPage(this Book book, string path)
+        {
+            lock (book)
+            {
+                try
+                {
+                    var img = Image.FromFile(path);
+                    book.AddPage(img);
+                    img.Dispose();
+                    File.Delete(path);
+                }
+                catch (Exception e)
+                {
+                    Logger.Debug($"Page {path} is not ready: {e.Message}");
+                }
+            }
         }
 
         /// <summary>

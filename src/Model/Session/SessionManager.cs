@@ -87,13 +87,16 @@ namespace Model.Session
 
         public void Login(string username, string password)
         {
+            // Each attempt starts from Unknown, so its outcome is raised even when it repeats the
+            // last one (logging in again after logging out).
+            _state = SessionState.Unknown;
             Handler.Post(delegate()
             {
                 AsyncLogin(username, password).Wait();
             });
         }
 
-        private string LOGIN_URL = "http://appdemo.example:4600/edoc/ums/Account/login";
+        private string LOGIN_URL = Settings.ConfigurationManager.GetInstance().ServerUrl + "/edoc/ums/Account/login";
 
         private SessionState _state;
         private Profile _currentUser;
