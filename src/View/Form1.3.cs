@@ -1047,6 +1047,9 @@ namespace View
 					{
 						this.btnWarningWrongTypeDocument.Visible = false;
 						this.SetUpListPage(this._book, 0);
+						// Cleared first, so the book's type is always newly chosen and its fields
+						// are built and shown even when it is the type already selected.
+						this.cbbTypeDocument.SelectedIndex = -1;
 						this.cbbTypeDocument.Text = this._validatorManager.GetValidator(this._book.Property.ValidatorId).Name;
 						this.SetOCRStatus(book.Property.OcrState);
 						this.UpdateFieldsInformation(book);
