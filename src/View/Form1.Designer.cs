@@ -1048,6 +1048,8 @@ namespace View
             this.dataGridDoc.AllowUserToResizeRows = false;
             this.dataGridDoc.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridDoc.BackgroundColor = System.Drawing.Color.White;
+            this.dataGridDoc.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.LightSteelBlue;
+            this.dataGridDoc.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
             this.dataGridDoc.ColumnHeadersHeight = 36;
             this.dataGridDoc.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridDoc.Dock = System.Windows.Forms.DockStyle.Fill;

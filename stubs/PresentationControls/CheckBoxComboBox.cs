@@ -67,6 +67,9 @@ namespace PresentationControls
             panel.Controls.Add(_search);
 
             _host = new ToolStripControlHost(panel);
+            // Mono's ToolStripControlHost disposes its control from the finalizer too, which fails
+            // off the UI thread and ends the program; Dispose below disposes it with the drop-down.
+            GC.SuppressFinalize(_host);
             _host.AutoSize = false;
             _host.Margin = Padding.Empty;
             _host.Padding = Padding.Empty;
