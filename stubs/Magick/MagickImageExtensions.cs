@@ -21,7 +21,8 @@ namespace ImageMagick
                 using (Bitmap read = new Bitmap(stream))
                 {
                     Bitmap bitmap = new Bitmap(read);
-                    bitmap.SetResolution((float)image.Density.X, (float)image.Density.Y);
+                    Density density = image.Density.Units == DensityUnit.PixelsPerCentimeter ? image.Density.ChangeUnits(DensityUnit.PixelsPerInch) : image.Density;
+                    bitmap.SetResolution((float)density.X, (float)density.Y);
                     return bitmap;
                 }
             }
