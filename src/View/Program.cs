@@ -32,7 +32,8 @@ namespace View
         /// </summary>
         internal static void LoadNativeLibraries()
         {
-            string magick = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMagick.Native-Q8-x64.dll.so");
+            string magick = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "libMagick.Native-Q8-" + RuntimeInformation.ProcessArchitecture.ToString().ToLower() + ".dll.so");
             if (File.Exists(magick))
             {
                 dlopen(magick, 2);

@@ -77,7 +77,7 @@ namespace CMC.TS.Security.SCA.Signer
             byte[] picture = Convert.FromBase64String(config.Img);
             using (MemoryStream input = new MemoryStream(pdf))
             using (PdfDocument document = PdfReader.Open(input, PdfDocumentOpenMode.Modify))
-            using (XImage image = XImage.FromStream(new MemoryStream(opaque ? OnWhite(picture) : picture)))
+            using (XImage image = XImage.FromStream(new MemoryStream(Redrawn(picture, opaque))))
             {
                 // PDF/A forbids interpolated images.
                 image.Interpolate = false;
@@ -97,21 +97,22 @@ namespace CMC.TS.Security.SCA.Signer
         }
 
         /// <summary>
-        /// The picture drawn on white, as a JPEG.
+        /// The picture drawn again through System.Drawing, which reads PNGs that PDFsharp does not
+        /// (16 bits a channel): on white as a JPEG where it must be opaque, else as a PNG.
         /// </summary>
-        private static byte[] OnWhite(byte[] picture)
+        private static byte[] Redrawn(byte[] picture, bool opaque)
         {
             using (Bitmap source = new Bitmap(new MemoryStream(picture)))
             using (Bitmap flat = new Bitmap(source.Width, source.Height))
-            using (MemoryStream jpeg = new MemoryStream())
+            using (MemoryStream output = new MemoryStream())
             {
                 using (Graphics g = Graphics.FromImage(flat))
                 {
-                    g.Clear(Color.White);
+                    g.Clear(opaque ? Color.White : Color.Transparent);
                     g.DrawImage(source, 0, 0, source.Width, source.Height);
                 }
-                flat.Save(jpeg, ImageFormat.Jpeg);
-                return jpeg.ToArray();
+                flat.Save(output, opaque ? ImageFormat.Jpeg : ImageFormat.Png);
+                return output.ToArray();
             }
         }
     }

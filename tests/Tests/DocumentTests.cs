@@ -65,7 +65,7 @@ namespace Tests
             }
             Assert.Equal(3, ImportAndWait(new List<string> { pdf }).PageCount);
 
-            string tiff = INPUT + "/two.tiff";
+            string tiff = INPUT + "/two.tif";
             using (MagickImageCollection frames = new MagickImageCollection())
             {
                 foreach (MagickColor colour in new[] { MagickColors.White, MagickColors.Gray })
@@ -74,7 +74,7 @@ namespace Tests
                 }
                 frames.Write(tiff, MagickFormat.Tiff);
             }
-            Assert.Equal(2, ImportAndWait(new List<string> { tiff }).PageCount);
+            Assert.Equal(2, ImportAndWait(new List<string> { tiff, tiff }).PageCount);
         }
 
         private static Color PageColour(Book book, int index)

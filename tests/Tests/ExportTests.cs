@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Model.Data;
 using Model.Extension;
+using Model.Utils;
 using OfficeOpenXml;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -57,6 +59,22 @@ namespace Tests
             book.Property.SignForBook = new Signature { PathImage = StandIns.MakePage("./Input/sign.png", Color.Blue), Token = "01AB" };
             book.ExportSync(path, OutputExtension.Pdf, true);
             Assert.True(LastPageHasImage(path + ".pdf"));
+        }
+
+        [Fact]
+        public void ExporterCountsOnlyTheBooksOfItsExport()
+        {
+            Exporter exporter = new Exporter();
+            bool done = false;
+            exporter.Notification.Completed += (s, e) => done = true;
+            FilledBook().ExportSync(OUTPUT + "/Scanned", OutputExtension.Pdf, false);
+            Assert.False(done);
+
+            Book book = FilledBook();
+            exporter.Export(new List<Book> { book }, OUTPUT);
+            StandIns.Wait(() => done, "export");
+            Assert.Equal(1, exporter.Notification.Success);
+            Assert.True(File.Exists(OUTPUT + "/" + book.Name + ".pdf"));
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace Tests
             signatures.Active(first);
             signatures.Active(second);
             signatures.Active(third);
-            signatures.Active(before + 1);
+            signatures.Active(new Signature { PathImage = second.PathImage, Token = "02" });
             Assert.Same(second, signatures.CurrentSignature);
             Assert.False(first.IsActive);
 

@@ -47,7 +47,6 @@ namespace Tests
                 }
                 return DialogResult.OK;
             };
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => s_servers.ForEach(p => p.Kill());
         }
 
         public static void DocServer()
@@ -63,9 +62,12 @@ namespace Tests
                 {
                     return;
                 }
-                ProcessStartInfo info = new ProcessStartInfo("sh", string.Format("-c \"exec python3 {0} {1} {2} 2>>{3}.log\"",
+                // The shell ends the server when its input closes, which is when this process ends,
+                // however it ends; s_servers keeps that input open until then.
+                ProcessStartInfo info = new ProcessStartInfo("sh", string.Format("-c \"python3 {0} {1} {2} 2>>{3}.log & cat >/dev/null; kill $!\"",
                     Path.Combine(Root, "stubs/server", script), port, string.Join(" ", args), script));
                 info.UseShellExecute = false;
+                info.RedirectStandardInput = true;
                 s_servers.Add(Process.Start(info));
                 Wait(() => IsListening(port), "server " + script);
             }

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using Model.Data;
 using Model.Upload;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 using Xunit;
 
 namespace Tests
@@ -42,6 +44,12 @@ namespace Tests
             Assert.Equal(DocumentState.Submit_Success, complete.GetNewestState().State);
             Assert.Equal(DocumentState.Submit_Fail, new Book(missing.Name).GetNewestState().State);
             Assert.Equal(stored + 1, Directory.GetFiles(StandIns.SubmitStore, "*.pdf").Length);
+
+            complete.AddPage(StandIns.MakePage("./Input/submit2.jpg", Color.Gray));
+            using (PdfDocument sent = PdfReader.Open(new MemoryStream(complete.ReadAllBytes()), PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(2, sent.PageCount);
+            }
         }
     }
 }

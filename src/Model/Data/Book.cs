@@ -109,13 +109,10 @@ namespace Model.Data
 
         public byte[] ReadAllBytes()
         {
-            // The exported PDF is cached inside the page folder; once it exists it is returned
-            // again even if pages change later.
+            // The PDF is written anew inside the page folder, so it holds the pages and the
+            // signature as they are now.
             string pagePath = Path.Combine(PageDirectory, Name) + ".pdf";
-            if (!File.Exists(pagePath))
-            {
-                ExportExtension.ExportSync(this, pagePath, OutputExtension.Pdf, false);
-            }
+            ExportExtension.ExportSync(this, pagePath, OutputExtension.Pdf, false);
             return File.ReadAllBytes(pagePath);
         }
 

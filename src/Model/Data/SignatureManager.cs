@@ -225,7 +225,8 @@ namespace Model.Data
 
         /// <summary>
         /// A signature not yet in the list (matched by image path and token) is appended, with Id
-        /// set to its position. A known one is only made current. Always returns true.
+        /// set to its position. For a known one, the list's own entry is only made current. Always
+        /// returns true.
         /// </summary>
         public bool Active(Signature cfg)
         {
@@ -237,6 +238,7 @@ namespace Model.Data
                 _listSign.Add(cfg);
                 CapabilitiesChanged?.Invoke(this, new PropertyEventArgs<List<Signature>>(null, _listSign));
             }
+            cfg = _listSign.Find(s => s.Equals(cfg));
 
             if (!cfg.Equals(CurrentSignature))
             {

@@ -7,16 +7,15 @@ namespace Model.Utils
 {
     /// <summary>
     /// Exports many books in one queued job and counts completions from the global Book save
-    /// notifications.
+    /// notifications of the books that its current Export call was given.
     /// </summary>
     public class Exporter
     {
         public Notification Notification;
+        private readonly List<Book> _books = new List<Book>();
         public Exporter()
         {
             Notification = new Notification();
-            // The handler is on a static event and is never removed, so each Exporter lives on and
-            // counts every book's successful save, not only its own.
             Book.PropertyChanged += Book_PropertyChanged;
         }
 
@@ -27,6 +26,13 @@ namespace Model.Utils
             {
                 if (e.NewValue == PropertyState.Success)
                 {
+                    lock (_books)
+                    {
+                        if (!_books.Remove(book))
+                        {
+                            return;
+                        }
+                    }
                     Notification.Complete(true);
                 }
             }
@@ -36,6 +42,11 @@ namespace Model.Utils
         {
             Handler.Post(() =>
             {
+                lock (_books)
+                {
+                    _books.Clear();
+                    _books.AddRange(books);
+                }
                 Notification.Begin(books.Count);
                 foreach (var b in books)
                 {

@@ -46,7 +46,7 @@ namespace Model.Utils
         private bool IsOneBookPerDocument(string extension)
         {
             extension = extension.ToLower();
-            return extension.Equals(".pdf") || extension.Equals(".tiff");
+            return extension.Equals(".pdf") || extension.Equals(".tiff") || extension.Equals(".tif");
         }
 
         public void Import(List<string> filePaths)
