@@ -55,6 +55,8 @@ namespace Tests
             int state = Field<DataGridViewColumn>(form, "headerActiveStatus").Index;
             Assert.Contains(updated.Name, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].Value));
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Sửa đổi form", r.Cells[state].Value));
+            // The window lives on through later tests, whose books are not all logged yet.
+            Field<ComboBox>(form, "cbbDocStatus").SelectedValue = DocumentState.None;
 
             Button network = Field<Button>(form, "lbNWStatus");
             StandIns.Wait(() => ConnectivityManager.GetInstance().State != NetworkState.Unknown, "network state");
