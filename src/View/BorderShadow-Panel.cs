@@ -13,7 +13,7 @@ namespace View
             Graphics g = e.Graphics;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             // Outer white fill, 2 px larger on each side than the bordered shape drawn next.
-            g.FillRoundedRectangle(new SolidBrush(Color.White), x: 10, y: 10, width: this.Width - 40, height: this.Height - 60, radius: 10);
+            g.FillRoundedRectangle(Brushes.White, x: 10, y: 10, width: this.Width - 40, height: this.Height - 60, radius: 10);
 
             SolidBrush b = new SolidBrush(Color.White);
             g.FillRoundedRectangle(b, x: 12, y: 12, width: this.Width - 44, height: this.Height - 64, radius: 10);
@@ -24,7 +24,9 @@ namespace View
             // Fills the lower half of the inner shape white again, painting over the lower part of
             // the outline. For Height 164, the inner height is 100, so this fills from y 62 with
             // height 50.
-            g.FillRoundedRectangle(new SolidBrush(Color.White), x: 12, y: 12 + ((this.Height - 64) / 2), width: this.Width - 44, height: ((this.Height - 64) / 2), radius: 10);
+            g.FillRoundedRectangle(Brushes.White, x: 12, y: 12 + ((this.Height - 64) / 2), width: this.Width - 44, height: ((this.Height - 64) / 2), radius: 10);
+            b.Dispose();
+            p.Dispose();
 
 
         }

@@ -42,6 +42,7 @@ namespace View
             {
                 ApplySearch();
             };
+            Disposed += (s, e) => _searchTimer.Dispose();
             cbbmSelectField.SearchChanged += this.CbbmSelectField_SearchChanged;
             cbbmSelectField.CheckBoxCheckedChanged += CbbmSelectField_CheckBoxCheckedChanged;
 

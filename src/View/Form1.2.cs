@@ -89,9 +89,12 @@ namespace View
                 // Layout is suspended while controls are cleared and re-added, so the panel is
                 // laid out once at the end rather than once per field.
                 this.fpFillFields.SuspendLayout();
-                // Clearing the panel and recreating the field lists drops every control from the
-                // previous validator. Nothing from earlier documents is reused.
-                this.fpFillFields.Controls.Clear();
+                // Disposing the panel's controls and recreating the field lists drops every control
+                // from the previous validator. Nothing from earlier documents is reused.
+                while (this.fpFillFields.Controls.Count > 0)
+                {
+                    this.fpFillFields.Controls[0].Dispose();
+                }
                 this._listFieldTextControl = new List<ControlFieldText>();
                 this._listFieldDateTime = new List<FieldDateTime>();
                 this._listFieldLookUp = new List<FieldsLookUp>();
@@ -433,6 +436,7 @@ namespace View
                 Logger.Debug(string.Format("Import {0} files", filePath.Count));
                 this._importer.Import(filePath);
             }
+            openFileDialog1.Dispose();
         }
         private void btnStartScan_Click(object sender, EventArgs e)
         {

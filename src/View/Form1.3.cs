@@ -648,8 +648,11 @@ namespace View
 
 		private void RenderPagePanel(int recordCount, int curPage, FlowLayoutPanel fp, int pageSize)
 		{
-			// With no records the old buttons are left as they are, because the panel is only
-			// cleared further down.
+			// The old buttons are disposed first, so with no records the panel is left empty.
+			while (fp.Controls.Count > 0)
+			{
+				fp.Controls[0].Dispose();
+			}
 			bool flag = recordCount == 0;
 			if (!flag)
 			{
@@ -747,7 +750,6 @@ namespace View
 						Value = pageCount.ToString()
 					});
 				}
-				fp.Controls.Clear();
 				Model.Logging.Logger.Debug(string.Format("Page view count: {0}", pageCount));
 				foreach (Form1.PageView pageView in pageViews)
 				{
@@ -827,7 +829,9 @@ namespace View
 				// have at least one page.
 				imageList.Images.Add(Form1.CreateThumbnailImageByOriginImage(book.Pages.First<KeyValuePair<int, Page>>().Value.Name, 60, 40));
 			}
+			ImageList oldImageList = this.listViewDocument.SmallImageList;
 			this.listViewDocument.SmallImageList = imageList;
+			oldImageList?.Dispose();
 			for (int i = 0; i < sourceData.Count; i++)
 			{
 				this.listViewDocument.Items.Add(sourceData[i].Name, i);
@@ -848,7 +852,9 @@ namespace View
 				{
 					imageList.Images.Add(Form1.CreateThumbnailImageByOriginImage(page.Name, 60, 40));
 				}
+				ImageList oldImageList = this.listPageView.SmallImageList;
 				this.listPageView.SmallImageList = imageList;
+				oldImageList?.Dispose();
 				for (int i = 0; i < book.Pages.Count; i++)
 				{
 					this.listPageView.Items.Add("Trang " + (i + 1).ToString(), i);

@@ -212,7 +212,9 @@ namespace View
         private void SetPreviewPage(string pathImage)
         {
             Logger.Debug(string.Format("Page {0} show image {1}", _curPage, pathImage));
+            Image oldImage = ptbPreviewPage.Image;
             ptbPreviewPage.Image = CreatePreviewImage(pathImage);
+            oldImage?.Dispose();
         }
 
         /// <summary>
@@ -321,8 +323,8 @@ namespace View
         {
             Graphics g = e.Graphics;
             // Width and height are reduced by 1 so the right and bottom edges of the outline fall
-            // inside the clip area.
-            DrawRoundRect(g, Pens.Black, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1, 20);
+            // inside the panel.
+            DrawRoundRect(g, Pens.Black, pnLogin.ClientRectangle.Left, pnLogin.ClientRectangle.Top, pnLogin.ClientRectangle.Width - 1, pnLogin.ClientRectangle.Height - 1, 20);
         }
 
         private void pnSetUpSignature_Paint(object sender, PaintEventArgs e)

@@ -428,7 +428,7 @@ namespace View
         private void DockerManager_DockerReady(object sender, EventArgs e)
         {
             Logger.Info("DockerManager_DockerReady");
-            foreach (Book book in _document.GetAllBooks())
+            foreach (Book book in Singleton<DocumentManager>.GetInstance().GetAllBooks())
             {
                 if (book.Property.OcrState == PropertyState.Free)
                 {

@@ -37,6 +37,10 @@ namespace View
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                ptbFullSize.Image?.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using ImageMagick;
 using Model.Data;
+using Model.Extension;
 using Model.Utils;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -39,8 +40,12 @@ namespace Tests
                 StandIns.MakePage(INPUT + "/low.jpg", Color.Green, 96),
                 StandIns.MakePage(INPUT + "/b.png", Color.Blue),
             };
+            Importer other = new Importer();
+            bool otherCounted = false;
+            other.Notification.ProgressChanged += (s, e) => otherCounted = true;
             Book book = ImportAndWait(files);
 
+            Assert.False(otherCounted);
             Assert.Equal(2, book.PageCount);
             Assert.Equal(300, book.Resolution);
             Assert.Contains(DocumentManager.GetInstance().GetAllBooks(), b => b.Name == book.Name);
@@ -64,6 +69,9 @@ namespace Tests
                 document.Save(pdf);
             }
             Assert.Equal(3, ImportAndWait(new List<string> { pdf }).PageCount);
+            Book spaced = new Book(DocumentManager.GetInstance().GenerateUniqueName("văn bản"));
+            spaced.Import(new List<string> { pdf });
+            Assert.Equal(3, spaced.PageCount);
 
             string tiff = INPUT + "/two.tif";
             using (MagickImageCollection frames = new MagickImageCollection())
@@ -127,6 +135,19 @@ namespace Tests
             Assert.Equal(1, book.PageCount);
             Assert.True(File.Exists(book.GetPage(1).Name));
             Assert.Contains(StandIns.Messages, m => m.Contains("Không thể xóa trang 1"));
+        }
+
+        [Fact]
+        public void DeletingTheActiveDocumentMakesANewOneActive()
+        {
+            DocumentManager documents = DocumentManager.GetInstance();
+            Book book = documents.ActiveNewBook();
+            book.AddPage(StandIns.MakePage(INPUT + "/page.jpg", Color.Red));
+            documents.DeleteBook(book.Name);
+            Book next = documents.GetActiveBook();
+            Assert.NotSame(book, next);
+            Assert.False(Directory.Exists(book.PageDirectory));
+            documents.DeleteBook(next.Name);
         }
 
         [Fact]

@@ -112,7 +112,23 @@ namespace Tests
             Book book = FilledBook();
             book.Property.SignForBook = new Signature { PathImage = "sign.png", Token = "01AB" };
             string path = Path.GetFullPath(OUTPUT + "/Report.xlsx");
-            DocumentManager.GetInstance().CreateReport(path);
+            // A template with a blank row above the header and a blank cell in the header row.
+            const string TEMPLATE = "Template/Dashboard.xlsx";
+            byte[] shipped = File.ReadAllBytes(TEMPLATE);
+            try
+            {
+                using (ExcelPackage template = new ExcelPackage(new FileInfo(TEMPLATE)))
+                {
+                    template.Workbook.Worksheets[1].InsertRow(2, 1);
+                    template.Workbook.Worksheets[1].Cells[1, 8].Value = "Ghi chú";
+                    template.Save();
+                }
+                DocumentManager.GetInstance().CreateReport(path);
+            }
+            finally
+            {
+                File.WriteAllBytes(TEMPLATE, shipped);
+            }
 
             using (ExcelPackage package = new ExcelPackage(new FileInfo(path)))
             {

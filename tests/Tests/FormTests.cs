@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Model.Data;
 using Model.Network;
+using Model.Pattern;
 using View;
 using Xunit;
 
@@ -61,6 +62,16 @@ namespace Tests
             Button network = Field<Button>(form, "lbNWStatus");
             StandIns.Wait(() => ConnectivityManager.GetInstance().State != NetworkState.Unknown, "network state");
             StandIns.Wait(() => network.Text.Contains(ConnectivityManager.GetInstance().State == NetworkState.Connected ? "Kết nối" : "Mất kết nối"), "network label");
+
+            ConnectivityManager connectivity = ConnectivityManager.GetInstance();
+            NetworkState before = connectivity.State;
+            NetworkState after = before == NetworkState.Connected ? NetworkState.Disconnected : NetworkState.Connected;
+            PropertyEventArgs<NetworkState> back = null;
+            connectivity.StateChanged += (s, e) => back = e.NewValue == before ? e : back;
+            connectivity.State = after;
+            connectivity.State = before;
+            StandIns.Wait(() => back != null, "network change");
+            Assert.Equal(after, back.OldValue);
         }
     }
 }

@@ -57,6 +57,10 @@ namespace Tests
             Assert.Empty(book.Property.Ocr);
             Assert.Equal("", book.Property.Manuals["Brief"].Value);
             Assert.Equal(new Rectangle(), book.GetOcrMarker("Brief"));
+
+            Book empty = new Book(DocumentManager.GetInstance().GenerateUniqueName());
+            empty.GetOcrFields();
+            StandIns.Wait(() => empty.Property.OcrState == PropertyState.Fail, "failed recognition of a document with no pages");
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
 using System.Threading;
 using Model.Data;
 using Model.Pattern;
@@ -9,6 +11,14 @@ namespace Tests
 {
     public class SessionTests
     {
+        private class Unreachable : HttpMessageHandler
+        {
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                throw new HttpRequestException("The server cannot be reached.");
+            }
+        }
+
         public SessionTests()
         {
             StandIns.DocServer();
@@ -18,8 +28,23 @@ namespace Tests
         public void LoginRefusesWrongPasswordThenShowsTheUsersProfile()
         {
             SessionManager session = SessionManager.GetInstance();
+            SessionState seen = SessionState.Unknown;
+            session.LoginEvent += (s, e) => seen = session.State;
+            HttpClient client = session.Client;
+            session.Client = new HttpClient(new Unreachable());
+            try
+            {
+                session.Login("clerk", "clerk123");
+                StandIns.Wait(() => seen == SessionState.Unauthorized, "login without the server");
+            }
+            finally
+            {
+                session.Client = client;
+            }
+
+            seen = SessionState.Unknown;
             session.Login("clerk", "wrong");
-            StandIns.Wait(() => session.State == SessionState.Unauthorized, "refused login");
+            StandIns.Wait(() => seen == SessionState.Unauthorized, "refused login");
 
             session.Login("clerk", "clerk123");
             StandIns.Wait(() => session.State == SessionState.Authorized, "login");

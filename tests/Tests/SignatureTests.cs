@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Diagnostics;
 using System.IO;
@@ -44,6 +45,7 @@ namespace Tests
             signatures.Active(new Signature { PathImage = second.PathImage, Token = "02" });
             Assert.Same(second, signatures.CurrentSignature);
             Assert.False(first.IsActive);
+            Assert.Single(new HashSet<Signature> { second, new Signature { PathImage = second.PathImage, Token = "02" } });
 
             signatures.DeleteSignature(before);
             Assert.Equal(before, second.Id);

@@ -14,21 +14,22 @@ namespace Model.Barcode
         }
 
         /// <summary>
-        /// True when ZXing finds any barcode in the image. The image is released only after
-        /// decoding finishes.
+        /// True when ZXing finds any barcode in the image. The image is released once decoding
+        /// finishes or fails.
         /// </summary>
         public bool IsBarcode(string filename)
         {
-            var img = Image.FromFile(filename);
-            var barcode = _reader.Decode((Bitmap)img);
-
-            if (barcode != null)
+            using (var img = Image.FromFile(filename))
             {
-                Logger.Debug($"Found barcode from {filename}. Type: {barcode.BarcodeFormat}. Value: {barcode.Text}");
-            }
+                var barcode = _reader.Decode((Bitmap)img);
 
-            img.Dispose();
-            return barcode != null;
+                if (barcode != null)
+                {
+                    Logger.Debug($"Found barcode from {filename}. Type: {barcode.BarcodeFormat}. Value: {barcode.Text}");
+                }
+
+                return barcode != null;
+            }
         }
     }
 }

@@ -273,6 +273,7 @@ namespace Model.Data
                     bitmap.Dispose();
                     AddPage(page);
                 }
+                images.Dispose();
             }
         }
 
@@ -671,6 +672,10 @@ namespace Model.Data
             {
                 book = _books[name];
                 _books.Remove(name);
+                if (book == _currentBook)
+                {
+                    _currentBook = null;
+                }
             }
             book.Delete();
         }

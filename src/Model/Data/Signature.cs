@@ -32,17 +32,17 @@ namespace Model.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (PathImage + "|" + Token).GetHashCode();
         }
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is Signature))
             {
                 return false;
             }
             Signature cfgObj = (Signature)obj;
-            if (PathImage.Equals(cfgObj.PathImage) && Token.Equals(cfgObj.Token))
+            if (string.Equals(PathImage, cfgObj.PathImage) && string.Equals(Token, cfgObj.Token))
             {
                 return true;
             }

@@ -144,6 +144,11 @@ namespace Model.Data
                 PdfSigner signer = new PdfSigner();
 
                 int rs = signer.SignPdf(org, userSigning, config, out output, "signing-123456");
+                if (rs != 0)
+                {
+                    Logger.Error("Sign " + path + " with " + signature.PathImage + ". Failed with code " + rs);
+                    return;
+                }
                 // The signed output replaces the input file in place.
                 File.WriteAllBytes(path, output);
                 Logger.Debug("Sign " + path + " with " + signature.PathImage + ". Success");
@@ -174,6 +179,7 @@ namespace Model.Data
                     X509Certificate cert = all.Current;
                     certficates.Add(cert);
                 }
+                store.Close();
                 return certficates;
             }
             catch (Exception ex)

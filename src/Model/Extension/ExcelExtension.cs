@@ -26,7 +26,7 @@ namespace Model.Extension
             int row = 1;
             for (; row <= worksheet.Dimension.Rows; row++)
             {
-                if (worksheet.Cells[row, 1].Value.ToString() == "STT")
+                if (worksheet.Cells[row, 1].Value?.ToString() == "STT")
                 {
                     break;
                 }
@@ -44,7 +44,10 @@ namespace Model.Extension
                         worksheet.Cells[row, columns[pair.Key]].Value = pair.Value;
                     }
                 }
-                worksheet.Cells[row, columns["STT"]].Value = stt++;
+                if (columns.ContainsKey("STT"))
+                {
+                    worksheet.Cells[row, columns["STT"]].Value = stt++;
+                }
                 row++;
             }
             
@@ -58,6 +61,7 @@ namespace Model.Extension
                 Logger.Error("Failed to save dashboard report to " + path, e);             
                 Message.Error("Không thể lưu báo cáo ở '" + path + "'.");
             }
+            package.Dispose();
         }
 
         private static Dictionary<string, int> MakeColumnHeader(ExcelWorksheet ws, int row = 1)
@@ -65,7 +69,7 @@ namespace Model.Extension
             Dictionary<string, int> header = new Dictionary<string, int>();
             for (int i = 1; i <= ws.Dimension.Columns; i++)
             {
-                string title = ws.Cells[row, i].Value.ToString().Trim();
+                string title = ws.Cells[row, i].Value?.ToString().Trim();
                 if (!string.IsNullOrEmpty(title))
                 {
                     header[title] = i;

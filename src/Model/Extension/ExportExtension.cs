@@ -150,8 +150,8 @@ namespace Model.Extension
                 // The font is loaded from a file with Identity-H encoding so the Vietnamese labels
                 // render; creating it throws if the file is missing.
                 PdfFont font = PdfFontFactory.CreateFont(FONT, "Identity-H");
-                // The title cell spans 3 columns although the table defines only 2.
-                Cell cell11 = new Cell(1, 3)
+                // The title cell spans both columns of the table.
+                Cell cell11 = new Cell(1, 2)
                         .Add(new Paragraph(tableName))
                         .SetFont(font)
                         .SetFontSize(13)
@@ -224,13 +224,11 @@ namespace Model.Extension
             {
                 // Pages are added as JPEG whatever the file on disk holds.
                 var img = doc.addImage(page.Name, ImageFileType.Jpg);
-                // Width and height are clamped separately, so an oversize image can lose its
-                // aspect ratio; A4 portrait is about 595 x 842 pt.
-                if (img.Width > maxWidth)
-                    img.Width = (float)maxWidth;
-
-                if (img.Heigth > maxHeight)
-                    img.Heigth = (float)maxHeight;
+                // An oversize image is shrunk to fit with its aspect ratio kept; A4 portrait is
+                // about 595 x 842 pt.
+                float scale = Math.Min(1f, Math.Min(maxWidth / img.Width, maxHeight / img.Heigth));
+                img.Width *= scale;
+                img.Heigth *= scale;
 
                 img.StartNewPage = true;
             }
@@ -306,6 +304,7 @@ namespace Model.Extension
             // The document is closed before signing so the signer reads a complete file from the
             // path.
             doc.Close();
+            iccProfileStream.Dispose();
             if (book.Property.SignForBook != null)
             {
                 Logger.Debug($"Sign while export {book.Name}");

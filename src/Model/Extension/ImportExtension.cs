@@ -59,7 +59,7 @@ namespace Model.Extension
                 s_process[book.Name] = proc;
             }
             proc.StartInfo.FileName = "pdftopng.exe";
-            proc.StartInfo.Arguments = $"-r 200 \"{path}\" " + tempDir;
+            proc.StartInfo.Arguments = $"-r 200 \"{path}\" \"{tempDir}\"";
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.CreateNoWindow = true;
             proc.Start();
@@ -150,6 +150,7 @@ namespace Model.Extension
                     book.AddPage(img.ToBitmapWithDensity(ImageFormat.Jpeg));
                     img.Dispose();
                 }
+                collection.Dispose();
             }
         }
 

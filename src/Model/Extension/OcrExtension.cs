@@ -125,13 +125,16 @@ namespace Model.Extension
 
         public static event EventHandler<Pattern.PropertyEventArgs<PropertyState>> OcrStateChanged;
 
+        private static readonly object s_ocrLock = new object();
+
         /// <summary>
-        /// The event always reports InProgress as the old value, whatever the previous state was.
+        /// The event reports the state before the change as the old value.
         /// </summary>
         private static void SetOcrState(this Book book, PropertyState state)
         {
+            PropertyState oldState = book.Property.OcrState;
             book.Property.OcrState = state;
-            OcrStateChanged?.Invoke(book, new Pattern.PropertyEventArgs<PropertyState>(PropertyState.InProgress, book.Property.OcrState));
+            OcrStateChanged?.Invoke(book, new Pattern.PropertyEventArgs<PropertyState>(oldState, book.Property.OcrState));
         }
 
         /// <summary>
@@ -153,14 +156,17 @@ namespace Model.Extension
                         return;
                     }
 
-                    // The check and the set are not atomic, so two near-simultaneous calls can
-                    // both send a request.
-                    if (book.Property.OcrState == PropertyState.InProgress)
+                    // The check and the set are one step under a lock, so of two near-simultaneous
+                    // calls only one sends a request.
+                    lock (s_ocrLock)
                     {
-                        Model.Logging.Logger.Debug($"Request OCR information for {book.Name} is on going");
-                        return;
+                        if (book.Property.OcrState == PropertyState.InProgress)
+                        {
+                            Model.Logging.Logger.Debug($"Request OCR information for {book.Name} is on going");
+                            return;
+                        }
+                        book.SetOcrState(PropertyState.InProgress);
                     }
-                    book.SetOcrState(PropertyState.InProgress);
 
                     Logger.Debug($"Request OCR information for {book.Name}. file: {book.GetHashCode()}.jpg");
                     OcrToken ocr = Singleton<ConfigurationManager>.GetInstance().Ocr;
@@ -168,7 +174,7 @@ namespace Model.Extension
 
 
                     // Only the first page is sent; a book with no pages throws here and the outer
-                    // catch leaves the state at InProgress.
+                    // catch sets the state to Fail.
                     ByteArrayContent imageContent = new ByteArrayContent(File.ReadAllBytes(book.Pages.First().Value.Name));
                     imageContent.Headers.ContentType = MediaTypeHeaderValue.Parse("image/jpeg");
                     requestContent.Add(imageContent, "file",
@@ -217,14 +223,16 @@ namespace Model.Extension
                     {
                         book.SetOcrState(PropertyState.Fail);
                     }
-
+                    response.Dispose();
+                    requestContent.Dispose();
 
                 }
                 catch(Exception e)
                 {
-                    // Exceptions outside the response parsing are only logged and leave OcrState
-                    // unchanged, which can block later requests while it stays InProgress.
+                    // Exceptions outside the response parsing are logged and end the request as
+                    // failed, so a later request is not blocked.
                     Model.Logging.Logger.Debug($"GetOcrFields Exception: {e}");
+                    book.SetOcrState(PropertyState.Fail);
                 }
                 
             });

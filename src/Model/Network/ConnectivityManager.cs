@@ -54,9 +54,10 @@ namespace Model.Network
             {
                 if (_state != value)
                 {
+                    NetworkState oldState = _state;
                     Handler.Post( delegate()
                     {
-                        StateChanged?.Invoke(this, new PropertyEventArgs<NetworkState>(_state, value));
+                        StateChanged?.Invoke(this, new PropertyEventArgs<NetworkState>(oldState, value));
                     });
 
                     _state = value;
@@ -69,8 +70,11 @@ namespace Model.Network
             NetworkState ret = NetworkState.Unknown;
             try
             {
-                PingReply reply = new Ping().Send(address, 1000);
-                ret = (reply.Status == IPStatus.Success) ? NetworkState.Connected : NetworkState.Disconnected;
+                using (Ping ping = new Ping())
+                {
+                    PingReply reply = ping.Send(address, 1000);
+                    ret = (reply.Status == IPStatus.Success) ? NetworkState.Connected : NetworkState.Disconnected;
+                }
             }
             catch (System.Exception)
             {

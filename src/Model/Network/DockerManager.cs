@@ -85,6 +85,10 @@ namespace Model.Network
                                  {
                                      Run();
                                  }
+                                 else
+                                 {
+                                     Logger.Error("Load docker image " + _ocr.Path + " failed: " + res1.ErrorStream);
+                                 }
 
                              }, "./");
                      }

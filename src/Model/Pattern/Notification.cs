@@ -49,9 +49,9 @@ namespace Model.Pattern
         public void Begin(int total)
         {
             Total = total;
-            Current = 0;
             Success = 0;
             Fail = 0;
+            Current = 0;
         }
 
         public void Complete(bool isSuccess)

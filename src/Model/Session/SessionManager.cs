@@ -35,8 +35,9 @@ namespace Model.Session
             {
                 if (_state != value)
                 {
-                    LoginEvent?.Invoke(this, new PropertyEventArgs<SessionState>(_state, value));
+                    SessionState oldState = _state;
                     _state = value;
+                    LoginEvent?.Invoke(this, new PropertyEventArgs<SessionState>(oldState, value));
                 }   
             }
         }
@@ -82,6 +83,7 @@ namespace Model.Session
             catch (Exception e)
             {
                 Logger.Debug("Login Exception: " + e.ToString());
+                State = SessionState.Unauthorized;
             }
         }
 

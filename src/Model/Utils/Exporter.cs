@@ -7,7 +7,8 @@ namespace Model.Utils
 {
     /// <summary>
     /// Exports many books in one queued job and counts completions from the global Book save
-    /// notifications of the books that its current Export call was given.
+    /// notifications of the books that its current Export call was given. Once all of them are saved
+    /// it stops listening, until its next Export call.
     /// </summary>
     public class Exporter
     {
@@ -32,6 +33,10 @@ namespace Model.Utils
                         {
                             return;
                         }
+                        if (_books.Count == 0)
+                        {
+                            Book.PropertyChanged -= Book_PropertyChanged;
+                        }
                     }
                     Notification.Complete(true);
                 }
@@ -46,6 +51,8 @@ namespace Model.Utils
                 {
                     _books.Clear();
                     _books.AddRange(books);
+                    Book.PropertyChanged -= Book_PropertyChanged;
+                    Book.PropertyChanged += Book_PropertyChanged;
                 }
                 Notification.Begin(books.Count);
                 foreach (var b in books)

@@ -11,11 +11,13 @@ namespace Model.Utils
 {
     /// <summary>
     /// Turns a list of dropped or chosen files into one or more new books, and reports completion
-    /// through Notification once a book's import succeeds.
+    /// through Notification once a book's import succeeds. Once all of its books are imported it
+    /// stops listening, until its next Import call.
     /// </summary>
     public class Importer
     {
         public Notification Notification;
+        private readonly List<Book> _books = new List<Book>();
 
         public Importer()
         {
@@ -24,8 +26,9 @@ namespace Model.Utils
         }
 
         /// <summary>
-        /// Every book's ImportState success lands here, since PropertyChanged is static; Complete
-        /// gets false when the imported book ended up with no pages.
+        /// Every book's ImportState success lands here, since PropertyChanged is static; only this
+        /// importer's books are counted. Complete gets false when the imported book ended up with
+        /// no pages.
         /// </summary>
         private void Book_PropertyChanged(object sender, PropertyEventArgs<PropertyState> e)
         {
@@ -34,6 +37,17 @@ namespace Model.Utils
             {
                 if (e.NewValue == PropertyState.Success)
                 {
+                    lock (_books)
+                    {
+                        if (!_books.Remove(book))
+                        {
+                            return;
+                        }
+                        if (_books.Count == 0)
+                        {
+                            Book.PropertyChanged -= Book_PropertyChanged;
+                        }
+                    }
                     Notification.Complete(!book.Empty);
                 }
             }
@@ -65,7 +79,7 @@ namespace Model.Utils
                         Notification.Begin(filePaths.Count);
                         foreach(string filePath in filePaths)
                         {
-                            DocumentManager.GetInstance().ActiveNewBook().Import(new List<string>() { filePath });
+                            NewBook().Import(new List<string>() { filePath });
                         }
                     }
                     else
@@ -73,10 +87,22 @@ namespace Model.Utils
                         // Loose images are gathered into a single new book, so exactly one
                         // completion is expected.
                         Notification.Begin(1);
-                        DocumentManager.GetInstance().ActiveNewBook().Import(filePaths);
+                        NewBook().Import(filePaths);
                     }
                 }
             });
+        }
+
+        private Book NewBook()
+        {
+            Book book = DocumentManager.GetInstance().ActiveNewBook();
+            lock (_books)
+            {
+                _books.Add(book);
+                Book.PropertyChanged -= Book_PropertyChanged;
+                Book.PropertyChanged += Book_PropertyChanged;
+            }
+            return book;
         }
     }
 }
