@@ -458,6 +458,7 @@ namespace View
 					Model.Logging.Logger.Debug("Open full screen " + fileName);
 					FullScreen fullScreen = new FullScreen(fileName);
 					fullScreen.ShowDialog();
+					fullScreen.Dispose();
 				}
 			}
 		}
