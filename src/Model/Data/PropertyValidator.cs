@@ -1,125 +1,81 @@
+using Model.Extension;
 using System;
 using System.Collections.Generic;
 
 namespace Model.Data
 {
-    public class Reference
+    public class PropertyValidator
     {
         public string Id { get; set; }
-        public string Value { get; set; }
-        public string InputCode { get; set; }
-    }
-
-    public class PropertyDetail
-    {
         public string Name { get; set; }
-        public bool Required { get; set; }
-        public string DisplayName { get; set; }
-        /// <summary>
-        /// 0 means no length limit.
-        /// </summary>
-        public int MaxLength { get; set; } // 0 mean no limitation.
-        public string Format { get; set; }
-        public PropertyDataType DataType { get; set; }
-        public string DefaultValue { get; set; }
-        public string CustomProperty { get; set; }
-        public bool MultiLine { get; set; }
-        public bool MultiChoice { get; set; }
-        public string ValidationFormat { get; set; }
-        public bool IsOcr { get; set; }
-        public List<Reference> ReferenceFields { get; set; }
+        public string DocumentId { get; set; }
+        public int DocumentType { get; set; }
+        public string DocumentName { get; set; }
+        public Dictionary<string, PropertyDetail> Validator { get; set; }
 
-        public PropertyDetail()
+        public PropertyValidator()
         {
-            ReferenceFields = new List<Reference>();
+            Validator = new Dictionary<string, PropertyDetail>();
         }
 
         /// <summary>
-        /// DateTime fields default to the current time in Format instead of DefaultValue.
+        /// Marks a fixed set of fields as text-recognition fields. Names missing from Validator are
+        /// skipped, not added, so the set of keys never changes here.
         /// </summary>
-        public string GetDefaultValue()
+        public void ApplyOcrChecker()
         {
-            if(DataType ==PropertyDataType.DateTime)
+            List<string> forceChecks = new List<string>()
             {
-                return DateTime.Now.ToString(Format);
-            }
-            return DefaultValue;
-        }
+                "MeetingLocation",
+                "Notation",
+                "SenderCode",
+                "SourceDocNo",
+                "DocDate",
+                "Brief"
+            };
 
-        public void FilterReference()
-        {
-            foreach(var reference in  new List<Reference>(ReferenceFields))
+            foreach (var item in forceChecks)
             {
-                // References with a null Id are always dropped; empty Ids are dropped only on
-                // required fields.
-                if (reference.Id == null)
+                if (Validator.ContainsKey(item))
                 {
-                    ReferenceFields.Remove(reference);
+                    Validator[item].IsOcr = true;
                 }
-                else if (Required && string.IsNullOrEmpty(reference.Id))
-                {
-                    ReferenceFields.Remove(reference);
-                }
-            }
-            // TextSuggest fields always allow several choices.
-            if (CustomProperty == "TextSuggest")
-            {
-                MultiChoice = true;
             }
         }
 
         /// <summary>
-        /// The type is checked only for non-empty input; Number must parse as int, DateTime must
-        /// match Format exactly under en-US.
+        /// Sorts each field's ReferenceFields in place, ascending by Value. Fields with an empty
+        /// list are left as they are.
         /// </summary>
-        public Validation Validate(string value)
+        public void SortReference()
         {
-            if (!string.IsNullOrEmpty(value))
+            foreach (var key in Validator.Keys)
             {
-                switch (DataType)
+                if (Validator[key].ReferenceFields.Count > 0)
                 {
-                    case PropertyDataType.Number:
-                        if (!int.TryParse(value, out int result))
-                        {
-                            return new Validation(false, "Yêu cầu đầu vào dạng số");
-                        }
-                        break;
-                    case PropertyDataType.Boolean:
-                        if (!bool.TryParse(value, out bool resultBool))
-                        {
-                            return new Validation(false, "Yêu cầu đầu vào dạng boolean");
-                        }
-                        break;
-                    case PropertyDataType.DateTime:
-                        DateTime t;
-                        if (!DateTime.TryParseExact(value, Format, new System.Globalization.CultureInfo("en-US"),System.Globalization.DateTimeStyles.None, out t))
-                        {
-                            return new Validation(false, "Yêu cầu đầu vào có dạng " + Format);
-                        }
-                        break;
+                    Validator[key].ReferenceFields.Sort((a, b) => a.Value.CompareTo(b.Value));
                 }
             }
-            if (Required)
-            {
-                // Here value must be non-null; a null value on a required field would throw.
-                if (value.Equals(""))
-                {
-                    return new Validation(false, "Trường cần điền không được để trống");
-                }
-            }
-            return new Validation(true);
         }
 
-        public class Validation
+        /// <summary>
+        /// Returns null for an unknown name. Otherwise each call builds a new field with an empty
+        /// Value, taking only the name, data type and display name.
+        /// </summary>
+        public EDocField GetEDocFieldFromName(string name)
         {
-            public bool Valid { get; set; }
-            public string Message { get; set; }
-            
-            public Validation(bool valid, string message = "")
+            if (!Validator.ContainsKey(name))
             {
-                Valid = valid;
-                Message = message;
+                return null;
             }
+            PropertyDetail property = Validator[name];
+            return new EDocField()
+            {
+                Name = name,
+                DataType = property.DataType,
+                DisplayName = property.DisplayName,
+                Value = ""
+            };
         }
     }
 }

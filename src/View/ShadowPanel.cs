@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace View
 {
-    public class SPanel : Panel     // ShadowPanel
+    public class ShadowPanel : Panel
     {
         protected override void OnPaint(PaintEventArgs e)
         {
