@@ -17,7 +17,7 @@ using System.Windows.Forms;
 
 namespace View
 {
-	public partial class Form1 : System.Windows.Forms.Form
+	public partial class Form1 : Form
 	{
 
 		/// <summary>
@@ -59,8 +59,7 @@ namespace View
 				return;
 			}
 			// The image must exist and end in .jpg, .jpeg or .png; the check ignores case.
-			bool flag = !File.Exists(pathImage) || (!pathImage.ToLower().EndsWith(".jpg") && !pathImage.ToLower().EndsWith(".jpeg") && !pathImage.ToLower().EndsWith(".png"));
-			if (flag)
+			if (!File.Exists(pathImage) || (!pathImage.ToLower().EndsWith(".jpg") && !pathImage.ToLower().EndsWith(".jpeg") && !pathImage.ToLower().EndsWith(".png")))
 			{
 				Model.Logging.Message.Error("Đường dẫn ảnh chữ kí không hợp lệ", null);
 				return;
@@ -74,15 +73,13 @@ namespace View
 		private void btnSelectPathImage_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog fileDialog = new OpenFileDialog();
-			bool flag = fileDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (fileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string selectedPath = fileDialog.FileName;
 				this.tbImagePath.Text = selectedPath;
-				bool flag2 = File.Exists(selectedPath) && (selectedPath.ToLower().EndsWith(".jpg") || selectedPath.ToLower().EndsWith(".jpeg") || selectedPath.ToLower().EndsWith(".png"));
-				if (flag2)
+				if (File.Exists(selectedPath) && (selectedPath.ToLower().EndsWith(".jpg") || selectedPath.ToLower().EndsWith(".jpeg") || selectedPath.ToLower().EndsWith(".png")))
 				{
-					Image image = Form1.CreateThumbnailImageByOriginImage(selectedPath, 60, 40);
+					Image image = CreateThumbnailImageByOriginImage(selectedPath, 60, 40);
 					this.ptbSignature.Image = image;
 				}
 			}
@@ -93,8 +90,7 @@ namespace View
 			// With auto-sign on, the manual sign button is hidden and its middle column shrinks to
 			// 0 so the other two split the row equally.
 			this.btnSignDocument.Visible = !this.cbDefaultSignBook.Checked;
-			bool flag = this.cbDefaultSignBook.Checked;
-			if (flag)
+			if (this.cbDefaultSignBook.Checked)
 			{
 				this.tbButtonsActionFields.ColumnStyles[0].Width = 50f;
 				this.tbButtonsActionFields.ColumnStyles[1].Width = 0f;
@@ -121,35 +117,30 @@ namespace View
 		private void datagridSignatureOption_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
 			int column = e.ColumnIndex;
-			bool flag = e.RowIndex == -1;
-			if (!flag)
+			if (e.RowIndex != -1)
 			{
-				bool flag2 = column == this.headerSelectSignature.Index;
-				if (flag2)
+				if (column == this.headerSelectSignature.Index)
 				{
-					Model.Logging.Logger.Debug(string.Format("Select signature {0}", e.RowIndex));
+					Logger.Debug(string.Format("Select signature {0}", e.RowIndex));
 					int selectedIndex = (this._curPageSignature - 1) * this.PAGE_SIZE_SIGNATURE + e.RowIndex;
 					this._signManager.Active(selectedIndex);
 				}
 				else
 				{
-					bool flag3 = column == this.headerDeleteSignature.Index;
-					if (flag3)
+					if (column == this.headerDeleteSignature.Index)
 					{
-						Model.Logging.Logger.Debug(string.Format("Delete signature {0}", e.RowIndex));
+						Logger.Debug(string.Format("Delete signature {0}", e.RowIndex));
 						int selectCell = (this._curPageSignature - 1) * this.PAGE_SIZE_SIGNATURE + e.RowIndex;
 						List<Signature> signatures = this._signManager.GetAllSignatures();
-						bool isActive = signatures[selectCell].IsActive;
-						if (isActive)
+						if (signatures[selectCell].IsActive)
 						{
 							Model.Logging.Message.Error("Chữ ký đang sử dụng không thể xóa!", null);
 						}
 						else
 						{
-							bool flag4 = MessageBox.Show("Bạn có chấc muốn xóa chữ ký này?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-							if (flag4)
+							if (MessageBox.Show("Bạn có chấc muốn xóa chữ ký này?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 							{
-								Model.Logging.Logger.Debug(string.Format("Delete configure {0}", selectCell + 1));
+								Logger.Debug(string.Format("Delete configure {0}", selectCell + 1));
 								this._signManager.DeleteSignature(selectCell);
 								this.UpdateSignatureTable();
 							}
@@ -185,8 +176,7 @@ namespace View
 
 		private void listViewDocument_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.listViewDocument.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listViewDocument.SelectedItems.Count != 0)
 			{
 				string docName = this.listViewDocument.SelectedItems[0].Text;
 				this._book = this._document.GetBookFromName(docName);
@@ -196,12 +186,10 @@ namespace View
 
 		private void btnStatusOCR_Click(object sender, EventArgs e)
 		{
-			bool flag = this._book == null;
-			if (!flag)
+			if (this._book != null)
 			{
 				// OCR is only started again when the last run failed or never ran.
-				bool flag2 = this._book.Property.OcrState == PropertyState.Fail || this._book.Property.OcrState == PropertyState.Free;
-				if (flag2)
+				if (this._book.Property.OcrState == PropertyState.Fail || this._book.Property.OcrState == PropertyState.Free)
 				{
 					this._book.GetOcrFields();
 				}
@@ -210,20 +198,18 @@ namespace View
 
 		private void cbbTypeDocument_SelectedValueChanged(object sender, EventArgs e)
 		{
-			bool flag = this.cbbTypeDocument.SelectedIndex < 0;
-			if (!flag)
+			if (this.cbbTypeDocument.SelectedIndex >= 0)
 			{
 				Handler.InvokeUI(this, delegate
 				{
 					this.fpFillFields.Visible = false;
 					TypeDocument typeDoc = (TypeDocument)this.cbbTypeDocument.SelectedItem;
-					Model.Logging.Logger.Debug("Change validator to " + typeDoc.NameDocument);
+					Logger.Debug("Change validator to " + typeDoc.NameDocument);
 					this.mValidator = this._validatorManager.GetValidator(typeDoc.Key);
 					this.InitFieldsBox();
 					// With no open book, only the field boxes are rebuilt; the OCR values are
 					// copied into manual fields only when a book is open.
-					bool flag2 = this._book == null;
-					if (!flag2)
+					if (this._book != null)
 					{
 						this._book.SyncOcrToManual(typeDoc.Key);
 						this.SetWarningOCR();
@@ -245,7 +231,7 @@ namespace View
 
 		private void btnSubmit_Click(object sender, EventArgs e)
 		{
-			Model.Logging.Logger.Debug("Submit field button clicked");
+			Logger.Debug("Submit field button clicked");
 			this.SubmitListBook(new List<Book>
 			{
 				this._book
@@ -254,9 +240,8 @@ namespace View
 
 		private void btnSignDocument_Click(object sender, EventArgs e)
 		{
-			Model.Logging.Logger.Debug("Mark sign " + this._book.Name);
-			bool flag = this._signManager.CurrentSignature == null;
-			if (flag)
+			Logger.Debug("Mark sign " + this._book.Name);
+			if (this._signManager.CurrentSignature == null)
 			{
 				Model.Logging.Message.Error("Chưa chọn chữ kí", null);
 			}
@@ -269,24 +254,21 @@ namespace View
 
 		private void btnSavePageProperty_Click(object sender, EventArgs e)
 		{
-			bool flag = this.mValidator == null;
-			if (flag)
+			if (this.mValidator == null)
 			{
-				Model.Logging.Logger.Error("No validator");
+				Logger.Error("No validator");
 			}
 			else
 			{
-				bool flag2 = !this.IsPageValid();
-				if (flag2)
+				if (!this.IsPageValid())
 				{
 					Model.Logging.Message.Error("Trường không hợp lệ", null);
 				}
 				else
 				{
-					bool flag3 = this._book == null;
-					if (!flag3)
+					if (this._book != null)
 					{
-						Model.Logging.Logger.Debug(string.Format("Inputs valid, save property to book {0}", this._book));
+						Logger.Debug(string.Format("Inputs valid, save property to book {0}", this._book));
 						Dictionary<string, EDocField> manuals = this._book.Property.Manuals;
 						foreach (ControlFieldText controlField in this._listFieldTextControl)
 						{
@@ -294,70 +276,64 @@ namespace View
 							string text = controlField.tbFieldText.Text;
 							// A field missing from the book's manual values is created from the
 							// validator before its value is set.
-							bool flag4 = !manuals.ContainsKey(fieldName);
-							if (flag4)
+							if (!manuals.ContainsKey(fieldName))
 							{
 								manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
 							}
 							manuals[fieldName].Value = text;
 						}
-						foreach (FieldDateTime controlField2 in this._listFieldDateTime)
+						foreach (FieldDateTime controlField in this._listFieldDateTime)
 						{
-							string fieldName2 = controlField2.lbFieldName.Tag.ToString();
-							string format = this.mValidator.Validator[fieldName2].Format;
+							string fieldName = controlField.lbFieldName.Tag.ToString();
+							string format = this.mValidator.Validator[fieldName].Format;
 							// Dates are stored as text in the format the validator defines for
 							// that field.
-							string input = controlField2.dateTimeField.Value.ToString(format);
-							bool flag5 = !manuals.ContainsKey(fieldName2);
-							if (flag5)
+							string input = controlField.dateTimeField.Value.ToString(format);
+							if (!manuals.ContainsKey(fieldName))
 							{
-								manuals[fieldName2] = this.mValidator.GetEDocFieldFromName(fieldName2);
+								manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
 							}
-							manuals[fieldName2].Value = input;
+							manuals[fieldName].Value = input;
 						}
-						foreach (FieldsLookUp controlField3 in this._listFieldLookUp)
+						foreach (FieldsLookUp controlField in this._listFieldLookUp)
 						{
 							// Lookup fields with no choice made keep their old stored value.
-							bool flag6 = controlField3.cbbFieldLookUp.SelectedIndex < 0;
-							if (!flag6)
+							if (controlField.cbbFieldLookUp.SelectedIndex >= 0)
 							{
-								string fieldName3 = controlField3.lbFieldName.Tag.ToString();
-								bool flag7 = !manuals.ContainsKey(fieldName3);
-								if (flag7)
+								string fieldName = controlField.lbFieldName.Tag.ToString();
+								if (!manuals.ContainsKey(fieldName))
 								{
-									manuals[fieldName3] = this.mValidator.GetEDocFieldFromName(fieldName3);
+									manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
 								}
-								manuals[fieldName3].Value = controlField3.cbbFieldLookUp.SelectedValue.ToString();
-								manuals[fieldName3].DisplayValue = controlField3.cbbFieldLookUp.Text;
+								manuals[fieldName].Value = controlField.cbbFieldLookUp.SelectedValue.ToString();
+								manuals[fieldName].DisplayValue = controlField.cbbFieldLookUp.Text;
 							}
 						}
-						foreach (FieldComboboxMultichoice controlField4 in this._listFieldMultichoice)
+						foreach (FieldComboboxMultichoice controlField in this._listFieldMultichoice)
 						{
-							string fieldName4 = controlField4.lbFieldName.Tag.ToString();
-							string input2 = "";
-							foreach (CheckBoxComboBoxItem item in controlField4.cbbmSelectField.CheckBoxItems)
+							string fieldName = controlField.lbFieldName.Tag.ToString();
+							string input = "";
+							foreach (CheckBoxComboBoxItem item in controlField.cbbmSelectField.CheckBoxItems)
 							{
 								// Checked items are joined with a trailing ';' after each, e.g.
 								// "A;B;"; an empty string means nothing checked.
-								bool flag8 = item.Checked && item.Text != "";
-								if (flag8)
+								if (item.Checked && item.Text != "")
 								{
-									input2 += item.Text;
-									input2 += ";";
+									input += item.Text;
+									input += ";";
 								}
 							}
-							bool flag9 = !manuals.ContainsKey(fieldName4);
-							if (flag9)
+							if (!manuals.ContainsKey(fieldName))
 							{
-								manuals[fieldName4] = this.mValidator.GetEDocFieldFromName(fieldName4);
+								manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
 							}
-							manuals[fieldName4].Value = input2;
+							manuals[fieldName].Value = input;
 						}
 						// The book is logged as updated and marked valid only after all field
 						// values are written.
 						this._book.Log(DocumentState.Updated);
 						this._book.Property.State = LegalState.Valid;
-						Model.Logging.Logger.Debug("Save " + this._book.Name + " validator " + this.cbbTypeDocument.SelectedValue.ToString());
+						Logger.Debug("Save " + this._book.Name + " validator " + this.cbbTypeDocument.SelectedValue.ToString());
 						this._book.Property.ValidatorId = this.cbbTypeDocument.SelectedValue.ToString();
 						MessageBox.Show("Lưu thông tin thành công", "Save", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
@@ -367,24 +343,22 @@ namespace View
 
 		private void btnZoomIn_Click(object sender, EventArgs e)
 		{
-			Model.Logging.Logger.Debug("Zoom in");
+			Logger.Debug("Zoom in");
 			this.ZoomInOut(true);
 		}
 
 		private void btnZoomOut_Click(object sender, EventArgs e)
 		{
-			Model.Logging.Logger.Debug("Zoom out");
+			Logger.Debug("Zoom out");
 			this.ZoomInOut(false);
 		}
 
 		private void btnPrevPage_Click(object sender, EventArgs e)
 		{
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				int prevIndex = this.listPageView.SelectedItems[0].Index - 1;
-				bool flag2 = prevIndex >= 0 && prevIndex < this.listPageView.Items.Count;
-				if (flag2)
+				if (prevIndex >= 0 && prevIndex < this.listPageView.Items.Count)
 				{
 					this.listPageView.Items[prevIndex].Focused = true;
 					this.listPageView.Items[prevIndex].Selected = true;
@@ -394,14 +368,12 @@ namespace View
 
 		private void btnNextPage_Click(object sender, EventArgs e)
 		{
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				int nextIndex = this.listPageView.SelectedItems[0].Index + 1;
 				// Index + 1 is never below 1, so the lower bound only matters for a stray
 				// selection.
-				bool flag2 = nextIndex > 0 && nextIndex < this.listPageView.Items.Count;
-				if (flag2)
+				if (nextIndex > 0 && nextIndex < this.listPageView.Items.Count)
 				{
 					this.listPageView.Items[nextIndex].Focused = true;
 					this.listPageView.Items[nextIndex].Selected = true;
@@ -419,23 +391,20 @@ namespace View
 
 		private void btnDeletePage_Click(object sender, EventArgs e)
 		{
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				// Pages are 1-based in the book and 0-based in the list view.
 				int page = this.listPageView.SelectedItems[0].Index + 1;
 				this._book.DeletePage(page);
 				// Deleting the first page marks OCR as failed so it can be run again, as the
 				// fields were read from that page.
-				bool flag2 = page == 1;
-				if (flag2)
+				if (page == 1)
 				{
 					this._book.Property.OcrState = PropertyState.Fail;
 				}
 				// After deleting, the page before takes the selection; deleting page 1 keeps index
 				// 0 selected.
-				bool flag3 = page > 1;
-				if (flag3)
+				if (page > 1)
 				{
 					page--;
 				}
@@ -445,17 +414,15 @@ namespace View
 
 		private void btnFullScreen_Click(object sender, EventArgs e)
 		{
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				int selectedItemIndex = this.listPageView.SelectedItems[0].Index;
-				bool flag2 = selectedItemIndex >= 0 && selectedItemIndex < this.listPageView.Items.Count;
-				if (flag2)
+				if (selectedItemIndex >= 0 && selectedItemIndex < this.listPageView.Items.Count)
 				{
 					// Book.Pages is keyed from 1, hence the + 1.
 					Page page = this._book.Pages[selectedItemIndex + 1];
 					string fileName = page.GetOcrMarkedFile("all");
-					Model.Logging.Logger.Debug("Open full screen " + fileName);
+					Logger.Debug("Open full screen " + fileName);
 					FullScreen fullScreen = new FullScreen(fileName);
 					fullScreen.ShowDialog();
 					fullScreen.Dispose();
@@ -465,14 +432,12 @@ namespace View
 
 		private void listPageView_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				int selectedIndex = this.listPageView.SelectedItems[0].Index;
-				bool flag2 = selectedIndex < 0;
-				if (!flag2)
+				if (selectedIndex >= 0)
 				{
-					Model.Logging.Logger.Debug(string.Format("Select page {0}", selectedIndex + 1));
+					Logger.Debug(string.Format("Select page {0}", selectedIndex + 1));
 					this.SetPreviewPage(selectedIndex + 1);
 					this.lbCurrentPage.Text = "Trang " + (selectedIndex + 1).ToString();
 				}
@@ -496,12 +461,12 @@ namespace View
 
 		private void UpdateOldConfigureTable()
 		{
-			Model.Logging.Logger.Debug("Update Connection table");
+			Logger.Debug("Update Connection table");
 			Handler.InvokeUI(this, delegate
 			{
 				this._listConfig = this._configManager.GetAllConfigurations();
 				// Pages are numbered from 1, so page 2 at 10 per page skips 10 records.
-				List<Configuration> tmp = this._listConfig.Skip((this._curPageConfigs - 1) * this.PAGE_SIZE_CONFIG).Take(this.PAGE_SIZE_CONFIG).ToList<Configuration>();
+				List<Configuration> tmp = this._listConfig.Skip((this._curPageConfigs - 1) * this.PAGE_SIZE_CONFIG).Take(this.PAGE_SIZE_CONFIG).ToList();
 				this._listDisplayConfig.Clear();
 				int indexActive = -1;
 				for (int i = 0; i < tmp.Count; i++)
@@ -515,14 +480,12 @@ namespace View
 						Name = conf.Name
 					};
 					this._listDisplayConfig.Add(item);
-					bool isActive = conf.IsActive;
-					if (isActive)
+					if (conf.IsActive)
 					{
 						indexActive = i;
 					}
 				}
-				bool flag = indexActive == -1;
-				if (!flag)
+				if (indexActive != -1)
 				{
 					// Rows are indexed by the position within the current page, which only works
 					// if the grid is bound to _listDisplayConfig and refreshed from it.
@@ -535,25 +498,23 @@ namespace View
 
 		private void UpdateSignatureTable()
 		{
-			Model.Logging.Logger.Debug("Update Signature table");
+			Logger.Debug("Update Signature table");
 			Handler.InvokeUI(this, delegate
 			{
 				this._listSignature = this._signManager.GetAllSignatures();
-				List<Signature> tmp = this._listSignature.Skip((this._curPageSignature - 1) * this.PAGE_SIZE_SIGNATURE).Take(this.PAGE_SIZE_SIGNATURE).ToList<Signature>();
+				List<Signature> tmp = this._listSignature.Skip((this._curPageSignature - 1) * this.PAGE_SIZE_SIGNATURE).Take(this.PAGE_SIZE_SIGNATURE).ToList();
 				this._listDisplaySignature.Clear();
 				int indexActive = -1;
 				for (int i = 0; i < tmp.Count; i++)
 				{
 					Signature conf = tmp[i];
 					this._listDisplaySignature.Add(new SignatureTableItem(conf));
-					bool isActive = conf.IsActive;
-					if (isActive)
+					if (conf.IsActive)
 					{
 						indexActive = i;
 					}
 				}
-				bool flag = indexActive == -1;
-				if (!flag)
+				if (indexActive != -1)
 				{
 					this.datagridSignatureOption.Rows[indexActive].Cells[this.headerIsActiveSignature.Index].Style.BackColor = Color.Green;
 					this.datagridSignatureOption.Rows[indexActive].Cells[this.headerIsActiveSignature.Index].Style.ForeColor = Color.White;
@@ -570,76 +531,62 @@ namespace View
 				int dpiFilter = this.trackDPI.Value;
 				// Books under the DPI chosen on the track bar are dropped before the date and
 				// status filters run.
-				List<Book> dataFilter = sourceData.FindAll((Book p) => p.Resolution >= dpiFilter);
-				bool @checked = this.dateTimeFilter.Checked;
-				if (@checked)
+				List<Book> dataFilter = sourceData.FindAll(p => p.Resolution >= dpiFilter);
+				if (this.dateTimeFilter.Checked)
 				{
 					string dateFilter = this.dateTimeFilter.Value.ToString("yyyy-MM-dd");
-					Model.Logging.Logger.Debug("Filter date: " + dateFilter);
+					Logger.Debug("Filter date: " + dateFilter);
 					// The loop walks a copy so books can be removed from dataFilter while
 					// enumerating.
-					using (List<Book>.Enumerator enumerator = dataFilter.ToList<Book>().GetEnumerator())
+					foreach (Book book in dataFilter.ToList())
 					{
-						while (enumerator.MoveNext())
+						// Only the date part before the first space of the newest state time
+						// is compared, so it must be written in yyyy-MM-dd form to match
+						// dateFilter.
+						string timeDoc = book.GetNewestState().Time.Split(new char[] { ' ' })[0];
+						if (dateFilter != timeDoc)
 						{
-							Book book = enumerator.Current;
-							// Only the date part before the first space of the newest state time
-							// is compared, so it must be written in yyyy-MM-dd form to match
-							// dateFilter.
-							string timeDoc = book.GetNewestState().Time.Split(new char[] { ' ' })[0];
-							bool flag = dateFilter != timeDoc;
-							if (flag)
-							{
-								dataFilter.Remove(book);
-							}
+							dataFilter.Remove(book);
 						}
 					}
 				}
 				DocumentState filterStatus = (DocumentState)this.cbbDocStatus.SelectedValue;
 				// DocumentState.None in the status combo means no status filter; otherwise only
 				// the last modification's state is compared.
-				bool flag2 = filterStatus != DocumentState.None;
-				if (flag2)
+				if (filterStatus != DocumentState.None)
 				{
 					// Last() throws if a book has no modifications, so every listed book is
 					// expected to have at least one.
 					dataFilter = (from p in dataFilter
-					where p.Property.Modifications.Last<Modification>().State == filterStatus
-					select p).ToList<Book>();
+					where p.Property.Modifications.Last().State == filterStatus
+					select p).ToList();
 				}
-				List<Book> tmp = dataFilter.Skip((this._curPageDocTable - 1) * this.PAGE_SIZE_DOC_TABLE).Take(this.PAGE_SIZE_DOC_TABLE).ToList<Book>();
+				List<Book> tmp = dataFilter.Skip((this._curPageDocTable - 1) * this.PAGE_SIZE_DOC_TABLE).Take(this.PAGE_SIZE_DOC_TABLE).ToList();
 				// The grid list is rebuilt only when the page content changed by count or by name
 				// in order, which avoids redrawing the bound grid on every refresh.
-				bool flag3 = tmp.Count == this._listDoc.Count;
-				if (flag3)
+				bool samePage = tmp.Count == this._listDoc.Count;
+				if (samePage)
 				{
 					for (int i = 0; i < tmp.Count; i++)
 					{
-						bool flag4 = !tmp[i].Name.Equals(this._listDoc[i].Name);
-						if (flag4)
+						if (!tmp[i].Name.Equals(this._listDoc[i].Name))
 						{
-							flag3 = false;
+							samePage = false;
 						}
 					}
 				}
-				bool flag5 = !flag3;
-				if (flag5)
+				if (!samePage)
 				{
 					this._listDoc.Clear();
-					using (List<Book>.Enumerator enumerator = tmp.GetEnumerator())
+					foreach (Book book in tmp)
 					{
-						while (enumerator.MoveNext())
+						// Books with no pages are skipped here but still counted in
+						// dataFilter, so the page buttons can promise more rows than the grid
+						// shows.
+						if (book.PageCount != 0)
 						{
-							Book book2 = enumerator.Current;
-							// Books with no pages are skipped here but still counted in
-							// dataFilter, so the page buttons can promise more rows than the grid
-							// shows.
-							bool flag6 = book2.PageCount == 0;
-							if (!flag6)
-							{
-								Model.Logging.Logger.Debug("Table document add " + book2.Name);
-								this._listDoc.Add(new DocGridViewItem(book2));
-							}
+							Logger.Debug("Table document add " + book.Name);
+							this._listDoc.Add(new DocGridViewItem(book));
 						}
 					}
 				}
@@ -654,10 +601,9 @@ namespace View
 			{
 				fp.Controls[0].Dispose();
 			}
-			bool flag = recordCount == 0;
-			if (!flag)
+			if (recordCount != 0)
 			{
-				List<Form1.PageView> pageViews = new List<Form1.PageView>();
+				List<PageView> pageViews = new List<PageView>();
 				int rangeMax = 5;
 				// The page count is rounded up, so 23 records at 10 per page gives 2.3 and then 3
 				// pages; a partial last page still gets its own button.
@@ -722,10 +668,9 @@ namespace View
 						start = 1;
 					}
 				}
-				bool flag2 = curPage > 1;
-				if (flag2)
+				if (curPage > 1)
 				{
-					pageViews.Add(new Form1.PageView
+					pageViews.Add(new PageView
 					{
 						Text = "<<",
 						Value = "1"
@@ -733,7 +678,7 @@ namespace View
 				}
 				for (int i = start; i <= end; i++)
 				{
-					pageViews.Add(new Form1.PageView
+					pageViews.Add(new PageView
 					{
 						Text = i.ToString(),
 						Value = i.ToString(),
@@ -742,17 +687,16 @@ namespace View
 				}
 				// No ">>" button is added on the last page; with a single page only the lone
 				// disabled "1" button shows.
-				bool flag3 = curPage != pageCount;
-				if (flag3)
+				if (curPage != pageCount)
 				{
-					pageViews.Add(new Form1.PageView
+					pageViews.Add(new PageView
 					{
 						Text = ">>",
 						Value = pageCount.ToString()
 					});
 				}
-				Model.Logging.Logger.Debug(string.Format("Page view count: {0}", pageCount));
-				foreach (Form1.PageView pageView in pageViews)
+				Logger.Debug(string.Format("Page view count: {0}", pageCount));
+				foreach (PageView pageView in pageViews)
 				{
 					Button pageButton = new Button();
 					pageButton.Width = 40;
@@ -766,22 +710,19 @@ namespace View
 					pageButton.Enabled = !pageView.Selected;
 					// The click handler is picked by comparing the panel reference, so a panel not
 					// listed here gets buttons that do nothing.
-					bool flag4 = fp == this.fpPagesConfigurations;
-					if (flag4)
+					if (fp == this.fpPagesConfigurations)
 					{
 						pageButton.Click += this.PageConfigTable_Click;
 					}
 					else
 					{
-						bool flag5 = fp == this.fpPagesDocumentTable;
-						if (flag5)
+						if (fp == this.fpPagesDocumentTable)
 						{
 							pageButton.Click += this.PageDocTable_Click;
 						}
 						else
 						{
-							bool flag6 = fp == this.fpPageSignature;
-							if (flag6)
+							if (fp == this.fpPageSignature)
 							{
 								pageButton.Click += this.PageSignnatureTable_Click;
 							}
@@ -815,8 +756,7 @@ namespace View
 
 		private void UpdateListDocumentFillTab(List<Book> sourceData)
 		{
-			bool flag = !this.tcMainDisplay.Controls.Contains(this.tpFill);
-			if (flag)
+			if (!this.tcMainDisplay.Controls.Contains(this.tpFill))
 			{
 				this.tcMainDisplay.TabPages.Add(this.tpFill);
 			}
@@ -828,7 +768,7 @@ namespace View
 			{
 				// Each document uses its first page as thumbnail, so every book in sourceData must
 				// have at least one page.
-				imageList.Images.Add(Form1.CreateThumbnailImageByOriginImage(book.Pages.First<KeyValuePair<int, Page>>().Value.Name, 60, 40));
+				imageList.Images.Add(CreateThumbnailImageByOriginImage(book.Pages.First().Value.Name, 60, 40));
 			}
 			ImageList oldImageList = this.listViewDocument.SmallImageList;
 			this.listViewDocument.SmallImageList = imageList;
@@ -845,13 +785,13 @@ namespace View
 		{
 			Handler.InvokeUI(this, delegate
 			{
-				Model.Logging.Logger.Debug("Fill list page " + book.Name);
+				Logger.Debug("Fill list page " + book.Name);
 				this.listPageView.Items.Clear();
 				ImageList imageList = new ImageList();
 				imageList.ImageSize = new Size(57, 57);
 				foreach (Page page in book.Pages.Values)
 				{
-					imageList.Images.Add(Form1.CreateThumbnailImageByOriginImage(page.Name, 60, 40));
+					imageList.Images.Add(CreateThumbnailImageByOriginImage(page.Name, 60, 40));
 				}
 				ImageList oldImageList = this.listPageView.SmallImageList;
 				this.listPageView.SmallImageList = imageList;
@@ -861,8 +801,7 @@ namespace View
 					this.listPageView.Items.Add("Trang " + (i + 1).ToString(), i);
 				}
 				// An out of range index leaves nothing selected instead of throwing.
-				bool flag = indexSelect >= 0 && indexSelect < this.listPageView.Items.Count;
-				if (flag)
+				if (indexSelect >= 0 && indexSelect < this.listPageView.Items.Count)
 				{
 					this.listPageView.Items[indexSelect].Focused = true;
 					this.listPageView.Items[indexSelect].Selected = true;
@@ -872,8 +811,7 @@ namespace View
 
 		private void listPageView_DragDrop(object sender, DragEventArgs e)
 		{
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				this.listPageView.Refresh();
 				ListViewItem item1 = this.listPageView.SelectedItems[0];
@@ -882,14 +820,12 @@ namespace View
 				int idx1 = int.Parse(item1.Text.Split(new char[] { ' ' })[1]);
 				Point p = this.listPageView.PointToClient(Cursor.Position);
 				ListViewItem item2 = this.listPageView.GetItemAt(p.X, p.Y);
-				bool flag2 = item2 == null;
-				if (!flag2)
+				if (item2 != null)
 				{
 					int idx2 = int.Parse(item2.Text.Split(new char[] { ' ' })[1]);
-					bool flag3 = idx1 == idx2;
-					if (!flag3)
+					if (idx1 != idx2)
 					{
-						Model.Logging.Logger.Debug(string.Format("Move {0} to {1}", idx1, idx2));
+						Logger.Debug(string.Format("Move {0} to {1}", idx1, idx2));
 						this._book.ReOrderPage(idx1, idx2);
 						this.SetUpListPage(this._book, 0);
 					}
@@ -907,31 +843,27 @@ namespace View
 			e.Effect = DragDropEffects.Move;
 			Point p = dragDest.PointToClient(new Point(e.X, e.Y));
 			ListViewItem item = dragDest.GetItemAt(p.X, p.Y);
-			bool flag = item == null;
-			if (!flag)
+			if (item != null)
 			{
 				int idx = item.Index;
 				int maxIdx = dragDest.Items.Count - 1;
 				int itemHeight = dragDest.Font.Height;
 				// Hovering near the top or bottom edge scrolls one item so the list can be dragged
 				// past what is visible.
-				bool flag2 = idx > 0 && p.Y < itemHeight;
-				if (flag2)
+				if (idx > 0 && p.Y < itemHeight)
 				{
 					dragDest.Items[idx - 1].EnsureVisible();
 				}
 				else
 				{
-					bool flag3 = idx < maxIdx && p.Y > dragDest.Height - itemHeight;
-					if (flag3)
+					if (idx < maxIdx && p.Y > dragDest.Height - itemHeight)
 					{
 						dragDest.Items[idx + 1].EnsureVisible();
 					}
 				}
 				// The drop marker line is only redrawn when the hovered item changes, and the
 				// short sleep slows those redraws.
-				bool flag4 = this.prevPageItem == item;
-				if (!flag4)
+				if (this.prevPageItem != item)
 				{
 					this.listPageView.Refresh();
 					using (Graphics g = this.listPageView.CreateGraphics())
@@ -956,9 +888,8 @@ namespace View
 		/// </summary>
 		private void listPageView_MouseDown(object sender, MouseEventArgs e)
 		{
-			Model.Logging.Logger.Debug(string.Format("{0}", this.listPageView.SelectedItems.Count));
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			Logger.Debug(string.Format("{0}", this.listPageView.SelectedItems.Count));
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				this.holdTimer.Start();
 			}
@@ -968,8 +899,7 @@ namespace View
 		{
 			// The timer is stopped first so one hold starts only one drag.
 			this.holdTimer.Stop();
-			bool flag = this.listPageView.SelectedItems.Count == 0;
-			if (!flag)
+			if (this.listPageView.SelectedItems.Count != 0)
 			{
 				this.listPageView.DoDragDrop(this.listPageView.SelectedItems[0], DragDropEffects.Move);
 			}
@@ -979,8 +909,7 @@ namespace View
 		{
 			foreach (DocGridViewItem doc in this._listDoc)
 			{
-				bool flag = doc.Name == book.Name;
-				if (flag)
+				if (doc.Name == book.Name)
 				{
 					doc.State = mod.State.GetDescription();
 					doc.Time = mod.Time;
@@ -994,22 +923,19 @@ namespace View
 			// missed.
 			this.dataGridDoc.EndEdit();
 			List<Book> result = new List<Book>();
-			foreach (object obj in this.dataGridDoc.Rows)
+			foreach (DataGridViewRow row in this.dataGridDoc.Rows)
 			{
-				DataGridViewRow row = (DataGridViewRow)obj;
 				DataGridViewCheckBoxCell cell = row.Cells[this.headerCheckBox.Index] as DataGridViewCheckBoxCell;
 				// A checkbox never touched has a null Value and counts as unchecked.
-				bool flag = cell.Value == null || !(bool)cell.Value;
-				if (!flag)
+				if (cell.Value != null && (bool)cell.Value)
 				{
 					string bookName = row.Cells[this.headerID.Index].Value.ToString();
 					Book book = this._document.GetBookFromName(bookName);
 					result.Add(book);
 				}
 			}
-			Model.Logging.Logger.Debug(string.Format("Get {0} books from table", result.Count));
-			bool flag2 = result.Count == 0;
-			if (flag2)
+			Logger.Debug(string.Format("Get {0} books from table", result.Count));
+			if (result.Count == 0)
 			{
 				Model.Logging.Message.Error("Chưa có văn bản được chọn!", null);
 			}
@@ -1019,15 +945,13 @@ namespace View
 		private void SaveBooks(List<Book> listBook, OutputExtension format = OutputExtension.Pdf, bool withProperty = false)
 		{
 			// An empty list returns at once without showing the folder dialog.
-			bool flag = listBook.Count == 0;
-			if (!flag)
+			if (listBook.Count != 0)
 			{
 				FolderBrowserDialog folderDialog = new FolderBrowserDialog();
-				bool flag2 = folderDialog.ShowDialog() == DialogResult.OK;
-				if (flag2)
+				if (folderDialog.ShowDialog() == DialogResult.OK)
 				{
 					string outputPath = folderDialog.SelectedPath;
-					Model.Logging.Logger.Debug("Save books to " + outputPath);
+					Logger.Debug("Save books to " + outputPath);
 					this._exporter.Export(listBook, outputPath, format, withProperty);
 				}
 			}
