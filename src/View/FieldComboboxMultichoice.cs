@@ -11,7 +11,7 @@ namespace View
         /// </summary>
         private Timer _searchTimer;
         private string _searchPattern;
-        private List<CheckboxComboBoxValue> _Items;
+        private List<CheckboxComboBoxValue> _items;
 
         private class CheckboxComboBoxValue
         {
@@ -28,9 +28,9 @@ namespace View
         {
             InitializeComponent();
 
-            this._Items = new List<CheckboxComboBoxValue>();
+            this._items = new List<CheckboxComboBoxValue>();
 
-            cbbmSelectField.MouseWheel += comboBox1_MouseWheel;
+            cbbmSelectField.MouseWheel += cbbmSelectField_MouseWheel;
             // The timer starts enabled, so ApplySearch runs once about 200 ms after construction
             // with an empty pattern. It then stops itself.
             _searchTimer = new Timer()
@@ -55,29 +55,29 @@ namespace View
             if (comboCheckbox.ComboBoxItem is CheckboxComboBoxValue)
             {
                 var item = (CheckboxComboBoxValue)comboCheckbox.ComboBoxItem;
-                item.Checked = ((CheckBox)comboCheckbox).Checked;
+                item.Checked = comboCheckbox.Checked;
             }
         }
 
         /// <summary>
-        /// Items are wrapped so their checked state survives refiltering. _Items keeps every item;
+        /// Items are wrapped so their checked state survives refiltering. _items keeps every item;
         /// the combo box holds only the visible ones.
         /// </summary>
         public void Add(object item)
         {
-            var m = new CheckboxComboBoxValue()
+            var value = new CheckboxComboBoxValue()
             {
                 Checked = false,
                 DisplayValue = item.ToString()
             };
-            this._Items.Add(m);
-            this.cbbmSelectField.Items.Add(m);
+            this._items.Add(value);
+            this.cbbmSelectField.Items.Add(value);
         }
 
         private void CbbmSelectField_SearchChanged(object sender, System.EventArgs e)
         {
-            var cbmb = (TextBox)sender;
-            this._searchPattern = cbmb.Text.ToLower();
+            var searchBox = (TextBox)sender;
+            this._searchPattern = searchBox.Text.ToLower();
 
             _searchTimer.Stop();
             _searchTimer.Start();
@@ -88,13 +88,13 @@ namespace View
             cbbmSelectField.Clear();
             if (string.IsNullOrEmpty(this._searchPattern))
             {
-                this.cbbmSelectField.Items.AddRange(_Items.ToArray());
+                this.cbbmSelectField.Items.AddRange(_items.ToArray());
             }
             else
             {
                 // Checked items always stay visible. Matching is a case-insensitive substring
                 // test, so "ab" matches "Cable".
-                this.cbbmSelectField.Items.AddRange(_Items.FindAll(p => p.Checked || p.DisplayValue.ToLower().Contains(_searchPattern)).ToArray());
+                this.cbbmSelectField.Items.AddRange(_items.FindAll(p => p.Checked || p.DisplayValue.ToLower().Contains(_searchPattern)).ToArray());
             }
             cbbmSelectField.RefreshView();
 
@@ -105,7 +105,7 @@ namespace View
         /// Wheel scrolling is swallowed while the list is closed, so it cannot change the selection
         /// by accident.
         /// </summary>
-        private void comboBox1_MouseWheel(object sender, MouseEventArgs e)
+        private void cbbmSelectField_MouseWheel(object sender, MouseEventArgs e)
         {
             if (!cbbmSelectField.DroppedDown)
             {

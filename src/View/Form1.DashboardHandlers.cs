@@ -75,7 +75,7 @@ namespace View
         private void InitFieldsBox()
         {
             // Without a validator the fields panel is left exactly as it was.
-            if (this.mValidator == null)
+            if (this._validator == null)
             {
                 Logger.Error("No validator");
                 return;
@@ -101,10 +101,10 @@ namespace View
                 this._listOCRControl = new List<Control>();
                 this._listFieldMultichoice = new List<FieldComboboxMultichoice>();
                 // init for ocr field
-                foreach (KeyValuePair<string, PropertyDetail> pair in this.mValidator.Validator)
+                foreach (KeyValuePair<string, PropertyDetail> pair in this._validator.Validator)
                 {
-                    PropertyDetail _pd = pair.Value;
-                    if (_pd.IsOcr == true)
+                    PropertyDetail detail = pair.Value;
+                    if (detail.IsOcr == true)
                     {
                         InitFieldFromPair(pair, true);
                     }
@@ -119,10 +119,10 @@ namespace View
                 Logger.Debug(string.Format("Number OCR field: {0}", this._listOCRControl.Count));
 
                 // init for not ocr field
-                foreach (KeyValuePair<string, PropertyDetail> pair in this.mValidator.Validator)
+                foreach (KeyValuePair<string, PropertyDetail> pair in this._validator.Validator)
                 {
-                    PropertyDetail _pd = pair.Value;
-                    if (_pd.IsOcr == false)
+                    PropertyDetail detail = pair.Value;
+                    if (detail.IsOcr == false)
                     {
                         InitFieldFromPair(pair, false);
                     }
@@ -149,39 +149,39 @@ namespace View
 
         private void InitFieldFromPair(KeyValuePair<string, PropertyDetail> pair, bool isOcr)
         {
-            PropertyDetail _pd = pair.Value;
+            PropertyDetail detail = pair.Value;
             // Lookup fields become a single-choice combo or a multichoice control depending on
             // MultiChoice. DateTime fields get a picker, and every other type falls back to a text
             // box.
-            if ((_pd.DataType == PropertyDataType.Lookup) && (!_pd.MultiChoice))
+            if ((detail.DataType == PropertyDataType.Lookup) && (!detail.MultiChoice))
             {
                 FieldsLookUp ctrl = new FieldsLookUp();
-                ctrl.lbFieldName.Text = _pd.DisplayName;
+                ctrl.lbFieldName.Text = detail.DisplayName;
                 // "(*)" appended to the label marks the field as required.
-                if (_pd.Required)
-                    ctrl.lbFieldName.Text = _pd.DisplayName + "(*)";
+                if (detail.Required)
+                    ctrl.lbFieldName.Text = detail.DisplayName + "(*)";
                 // The validator key is stored in both the label Tag and the control Tag. Code that
                 // reads the entered values goes by this key, not by the display name.
                 ctrl.lbFieldName.Tag = pair.Key;
                 ctrl.Tag = pair.Key;
                 ctrl.cbbFieldLookUp.DisplayMember = "Value";
                 ctrl.cbbFieldLookUp.ValueMember = "Id";
-                ctrl.cbbFieldLookUp.DataSource = _pd.ReferenceFields;
+                ctrl.cbbFieldLookUp.DataSource = detail.ReferenceFields;
                 ctrl.Enter += new EventHandler(this.HandleEnterFieldLookUp);
                 this._listFieldLookUp.Add(ctrl);
                 this.fpFillFields.Controls.Add(ctrl);
                 if (isOcr)
                     this._listOCRControl.Add(ctrl);
             }
-            else if ((_pd.DataType == PropertyDataType.Lookup) && (_pd.MultiChoice))
+            else if ((detail.DataType == PropertyDataType.Lookup) && (detail.MultiChoice))
             {
                 FieldComboboxMultichoice ctrl = new FieldComboboxMultichoice();
-                ctrl.lbFieldName.Text = _pd.DisplayName;
-                if (_pd.Required)
-                    ctrl.lbFieldName.Text = _pd.DisplayName + "(*)";
+                ctrl.lbFieldName.Text = detail.DisplayName;
+                if (detail.Required)
+                    ctrl.lbFieldName.Text = detail.DisplayName + "(*)";
                 ctrl.lbFieldName.Tag = pair.Key;
                 ctrl.Tag = pair.Key;
-                foreach (Reference row in _pd.ReferenceFields)
+                foreach (Reference row in detail.ReferenceFields)
                 {
                     ctrl.Add(row.Value);
                 }
@@ -192,17 +192,17 @@ namespace View
                 if (isOcr)
                     this._listOCRControl.Add(ctrl);
             }
-            else if (_pd.DataType == PropertyDataType.DateTime)
+            else if (detail.DataType == PropertyDataType.DateTime)
             {
                 FieldDateTime ctrl = new FieldDateTime();
-                ctrl.lbFieldName.Text = _pd.DisplayName;
-                if (_pd.Required)
-                    ctrl.lbFieldName.Text = _pd.DisplayName + "(*)";
+                ctrl.lbFieldName.Text = detail.DisplayName;
+                if (detail.Required)
+                    ctrl.lbFieldName.Text = detail.DisplayName + "(*)";
                 ctrl.lbFieldName.Tag = pair.Key;
                 ctrl.Tag = pair.Key;
                 ctrl.dateTimeField.Format = DateTimePickerFormat.Custom;
                 // The picker shows the date in the validator's own format string.
-                ctrl.dateTimeField.CustomFormat = _pd.Format;
+                ctrl.dateTimeField.CustomFormat = detail.Format;
                 ctrl.Enter += new EventHandler(this.HandleEnterFieldDateTime);
                 this._listFieldDateTime.Add(ctrl);
                 this.fpFillFields.Controls.Add(ctrl);
@@ -212,18 +212,18 @@ namespace View
             else
             {
                 ControlFieldText ctrl = new ControlFieldText();
-                ctrl.lbFieldName.Text = _pd.DisplayName;
-                if (_pd.Required)
-                    ctrl.lbFieldName.Text = _pd.DisplayName + "(*)";
+                ctrl.lbFieldName.Text = detail.DisplayName;
+                if (detail.Required)
+                    ctrl.lbFieldName.Text = detail.DisplayName + "(*)";
                 ctrl.lbFieldName.Tag = pair.Key;
                 ctrl.Tag = pair.Key;
                 // A text field that still has reference values offers them as append-style
                 // autocomplete suggestions rather than a fixed list.
-                if (_pd.ReferenceFields != null)
+                if (detail.ReferenceFields != null)
                 {
                     ctrl.tbFieldText.AutoCompleteSource = AutoCompleteSource.CustomSource;
                     ctrl.tbFieldText.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-                    List<string> referList = _pd.ReferenceFields.Select(p => p.Value).ToList();
+                    List<string> referList = detail.ReferenceFields.Select(p => p.Value).ToList();
                     ctrl.tbFieldText.AutoCompleteCustomSource.AddRange(referList.ToArray());
                 }
                 ctrl.tbFieldText.Enter += new EventHandler(this.HandleEnterFieldsTextBox);
@@ -313,13 +313,13 @@ namespace View
         private void OnScannerConfigurationChanged(object sender, PropertyEventArgs<Configuration> e)
         {
             Logger.Debug(string.Format("OnScannerConfigurationChanged {0}", e.NewValue));
-            Configuration _configNew = e.NewValue;
+            Configuration newConfig = e.NewValue;
             // Only a configuration that has become active replaces _configScan. Changes to
             // inactive configurations just stay in the stored list.
-            if (_configNew.IsActive)
+            if (newConfig.IsActive)
             {
                 Logger.Debug(string.Format("Switch current configScan to {0}", this._configScan));
-                this._configScan = _configNew;
+                this._configScan = newConfig;
                 UpdateOldConfigureTable();
             }
         }
@@ -387,8 +387,8 @@ namespace View
         private void loginBtn_Click(object sender, EventArgs e)
         {
             Logger.Debug("Enter login");
-            string username = this.tbUserName.Text.ToString();
-            string pass = this.tbPassLogin.Text.ToString();
+            string username = this.tbUserName.Text;
+            string pass = this.tbPassLogin.Text;
             Singleton<SessionManager>.GetInstance().Login(username, pass);
         }
 
@@ -397,8 +397,8 @@ namespace View
             if (e.KeyCode == Keys.Return)
             {
                 Logger.Debug("Enter login");
-                string username = this.tbUserName.Text.ToString();
-                string pass = this.tbPassLogin.Text.ToString();
+                string username = this.tbUserName.Text;
+                string pass = this.tbPassLogin.Text;
                 Singleton<SessionManager>.GetInstance().Login(username, pass);
             }
         }
@@ -456,20 +456,20 @@ namespace View
             {
                 // The report is always named Report.xlsx in the chosen folder, so an existing file
                 // of that name is the target.
-                string OutputPath = fdb.SelectedPath + "\\Report.xlsx";
-                Logger.Debug("Print excel report to " + OutputPath);
-                this._document.CreateReport(OutputPath);
+                string outputPath = fdb.SelectedPath + "\\Report.xlsx";
+                Logger.Debug("Print excel report to " + outputPath);
+                this._document.CreateReport(outputPath);
             }
         }
 
         private void cbbModePageScan_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PaperSupply _paperSupply = (PaperSupply)this.cbbModePageScan.SelectedValue;
+            PaperSupply paperSupply = (PaperSupply)this.cbbModePageScan.SelectedValue;
             this.cbbScanMode.DisplayMember = "Description";
             this.cbbScanMode.ValueMember = "Value";
             // The ScanMode list is rebuilt on every paper-supply change so that an entry removed
             // for single-sheet supply comes back for the other supplies.
-            var _dynamic = Enum.GetValues(typeof(ScanMode))
+            var scanModes = Enum.GetValues(typeof(ScanMode))
                                                 .Cast<Enum>()
                                                 .Select(value => new
                                                 {
@@ -478,14 +478,14 @@ namespace View
                                                 })
                                                 .OrderBy(item => item.value)
                                                 .ToList();
-            if (_paperSupply == PaperSupply.Single)
+            if (paperSupply == PaperSupply.Single)
             {
                 // For single-sheet supply the second scan mode, in ascending enum-value order, is
                 // removed from the list. Any reordering of ScanMode values changes which mode
                 // disappears.
-                _dynamic.RemoveAt(1);
+                scanModes.RemoveAt(1);
             }
-            this.cbbScanMode.DataSource = _dynamic;
+            this.cbbScanMode.DataSource = scanModes;
         }
 
         private void btnFilter_Click(object sender, EventArgs e)
@@ -561,8 +561,8 @@ namespace View
         {
             // Setting every row's checkbox cell also covers rows that are already checked. EndEdit
             // then pushes the current cell's value out of edit mode.
-            bool check = (bool)this.checkBoxHeader.Checked;
-            foreach (DataGridViewRow row in dataGridDoc.Rows as IEnumerable)
+            bool check = this.checkBoxHeader.Checked;
+            foreach (DataGridViewRow row in dataGridDoc.Rows)
             {
                 row.Cells[headerCheckBox.Index].Value = check;
             }
@@ -751,11 +751,11 @@ namespace View
             {
                 Logger.Debug(string.Format("Delete config {0}", e.RowIndex));
                 int rowIndex = (this._curPageConfigs - 1) * this.PAGE_SIZE_CONFIG + e.RowIndex;
-                List<Configuration> _listConfigs = _configManager.GetAllConfigurations();
+                List<Configuration> configs = _configManager.GetAllConfigurations();
                 // Deletion goes by the row's position in the manager's full configuration list
                 // (row on the shown page plus the page's offset), and the active configuration is
                 // refused.
-                if (_listConfigs[rowIndex].IsActive)
+                if (configs[rowIndex].IsActive)
                 {
                     Model.Logging.Message.Error("Cấu hình đang hoạt động không thể xóa!", null);
                 }

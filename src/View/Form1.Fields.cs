@@ -25,7 +25,7 @@ namespace View
             Handler.InvokeUI(this, () =>
             {
                 Logger.Debug("Fill fields " + book?.Name);
-                if (mValidator == null || book == null) return;
+                if (_validator == null || book == null) return;
                 var metaData = book.Property.Manuals;
 
                 // Each group of controls is first reset to a neutral state (black text, no error,
@@ -47,7 +47,7 @@ namespace View
                         // nothing.
                         if (control.tbFieldText.Text == "")
                         {
-                            control.tbFieldText.Text = mValidator.Validator[metaDataName].GetDefaultValue();
+                            control.tbFieldText.Text = _validator.Validator[metaDataName].GetDefaultValue();
                         }
                     }
                 }
@@ -65,7 +65,7 @@ namespace View
                         // Parses with the field's own Format, the same format IsPageValid uses to
                         // turn the picker value back into text. If the stored text does not match,
                         // the picker keeps the DateTime.Now set above.
-                        if (DateTime.TryParseExact(metaData[metaDataName].Value.ToString(), mValidator.Validator[metaDataName].Format, null, System.Globalization.DateTimeStyles.None, out DateTime resDt))
+                        if (DateTime.TryParseExact(metaData[metaDataName].Value.ToString(), _validator.Validator[metaDataName].Format, null, System.Globalization.DateTimeStyles.None, out DateTime resDt))
                         {
                             control.dateTimeField.Value = resDt;
                         }
@@ -136,7 +136,7 @@ namespace View
         }
 
         /// <summary>
-        /// Validates every field control against mValidator, marks failing fields in red with the
+        /// Validates every field control against _validator, marks failing fields in red with the
         /// validator's message, and returns false if any field fails. It does not stop at the first
         /// failure, so every error is shown at once.
         /// </summary>
@@ -146,7 +146,7 @@ namespace View
 
             foreach (ControlFieldText control in _listFieldTextControl)
             {
-                PropertyDetail property = mValidator.Validator[control.lbFieldName.Tag.ToString()];
+                PropertyDetail property = _validator.Validator[control.lbFieldName.Tag.ToString()];
                 PropertyDetail.Validation valid = property.Validate(control.tbFieldText.Text);
             
                 if (!valid.Valid)
@@ -160,13 +160,13 @@ namespace View
 
             foreach (FieldDateTime control in _listFieldDateTime)
             {
-                PropertyDetail property = mValidator.Validator[control.lbFieldName.Tag.ToString()];
+                PropertyDetail property = _validator.Validator[control.lbFieldName.Tag.ToString()];
 
                 Logger.Debug(string.Format("Selected {0} has {1}", control.lbFieldName.Tag, control.dateTimeField.Value.ToShortDateString()));
                 // The picker value is formatted with the field's Format before validation, so the
                 // validator sees the same text form the metadata stores.
                 PropertyDetail.Validation valid = property.Validate(
-                        control.dateTimeField.Value.ToString(mValidator.Validator[control.lbFieldName.Tag.ToString()].Format));
+                        control.dateTimeField.Value.ToString(_validator.Validator[control.lbFieldName.Tag.ToString()].Format));
                 if (!valid.Valid)
                 {
                     isValid = false;
@@ -182,7 +182,7 @@ namespace View
                 {
                     continue;
                 }
-                PropertyDetail property = mValidator.Validator[control.lbFieldName.Tag.ToString()];
+                PropertyDetail property = _validator.Validator[control.lbFieldName.Tag.ToString()];
                 PropertyDetail.Validation valid = property.Validate(control.cbbFieldLookUp.Text);
                 if (!valid.Valid)
                 {
@@ -195,7 +195,7 @@ namespace View
 
             foreach (FieldComboboxMultichoice control in _listFieldMultichoice)
             {
-                PropertyDetail property = mValidator.Validator[control.lbFieldName.Tag.ToString()];
+                PropertyDetail property = _validator.Validator[control.lbFieldName.Tag.ToString()];
                 PropertyDetail.Validation valid = property.Validate(control.cbbmSelectField.Text);
                 if (!valid.Valid)
                 {
@@ -387,9 +387,9 @@ namespace View
         /// </summary>
         private void SetWarningOCR()
         {
-            if (mValidator == null || _book == null) return;
+            if (_validator == null || _book == null) return;
 
-            if (!mValidator.Validator.Keys.Contains("MeetingLocation") && _book.Property.Ocr.ContainsKey("MeetingLocation"))
+            if (!_validator.Validator.Keys.Contains("MeetingLocation") && _book.Property.Ocr.ContainsKey("MeetingLocation"))
             {
                 btnWarningWrongTypeDocument.Visible = true;
             }

@@ -205,7 +205,7 @@ namespace View
 					this.fpFillFields.Visible = false;
 					TypeDocument typeDoc = (TypeDocument)this.cbbTypeDocument.SelectedItem;
 					Logger.Debug("Change validator to " + typeDoc.NameDocument);
-					this.mValidator = this._validatorManager.GetValidator(typeDoc.Key);
+					this._validator = this._validatorManager.GetValidator(typeDoc.Key);
 					this.InitFieldsBox();
 					// With no open book, only the field boxes are rebuilt; the OCR values are
 					// copied into manual fields only when a book is open.
@@ -254,7 +254,7 @@ namespace View
 
 		private void btnSavePageProperty_Click(object sender, EventArgs e)
 		{
-			if (this.mValidator == null)
+			if (this._validator == null)
 			{
 				Logger.Error("No validator");
 			}
@@ -278,20 +278,20 @@ namespace View
 							// validator before its value is set.
 							if (!manuals.ContainsKey(fieldName))
 							{
-								manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
+								manuals[fieldName] = this._validator.GetEDocFieldFromName(fieldName);
 							}
 							manuals[fieldName].Value = text;
 						}
 						foreach (FieldDateTime controlField in this._listFieldDateTime)
 						{
 							string fieldName = controlField.lbFieldName.Tag.ToString();
-							string format = this.mValidator.Validator[fieldName].Format;
+							string format = this._validator.Validator[fieldName].Format;
 							// Dates are stored as text in the format the validator defines for
 							// that field.
 							string input = controlField.dateTimeField.Value.ToString(format);
 							if (!manuals.ContainsKey(fieldName))
 							{
-								manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
+								manuals[fieldName] = this._validator.GetEDocFieldFromName(fieldName);
 							}
 							manuals[fieldName].Value = input;
 						}
@@ -303,7 +303,7 @@ namespace View
 								string fieldName = controlField.lbFieldName.Tag.ToString();
 								if (!manuals.ContainsKey(fieldName))
 								{
-									manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
+									manuals[fieldName] = this._validator.GetEDocFieldFromName(fieldName);
 								}
 								manuals[fieldName].Value = controlField.cbbFieldLookUp.SelectedValue.ToString();
 								manuals[fieldName].DisplayValue = controlField.cbbFieldLookUp.Text;
@@ -325,7 +325,7 @@ namespace View
 							}
 							if (!manuals.ContainsKey(fieldName))
 							{
-								manuals[fieldName] = this.mValidator.GetEDocFieldFromName(fieldName);
+								manuals[fieldName] = this._validator.GetEDocFieldFromName(fieldName);
 							}
 							manuals[fieldName].Value = input;
 						}

@@ -47,7 +47,7 @@ namespace View
         private DocumentManager _document;
         private Book _book;
         private Page _curPage;
-        private PropertyValidator mValidator;
+        private PropertyValidator _validator;
         private CheckBox checkBoxHeader;
         private ValidatorManager _validatorManager;
         private Uploader _uploader;
@@ -351,7 +351,6 @@ namespace View
             };
             _uploader.Notification.Started += (s, e) =>
             {
-                var notification = (Notification)s;
                 Logger.Debug("Start Upload");
                 Model.Pattern.Handler.InvokeUI(this, () =>
                 {
@@ -376,7 +375,6 @@ namespace View
             };
             _importer.Notification.Started += (s, e) =>
             {
-                var notification = (Notification)s;
                 Logger.Debug("Start import documents");
                 Model.Pattern.Handler.InvokeUI(this, () =>
                 {
@@ -408,7 +406,6 @@ namespace View
             };
             _exporter.Notification.Started += (s, e) =>
             {
-                var notification = (Notification)s;
                 Model.Pattern.Handler.InvokeUI(this, () =>
                 {
                     btnExport.Enabled = false;
@@ -502,7 +499,7 @@ namespace View
                     btnStatusOCR.BorderColor = Color.Orange;
                     btnStatusOCR.Text = "  OCR không thành công, vui lòng xếp lại trang đầu";
                 }
-            }); ;
+            });
         }
         /// <summary>
         /// Enables or disables every control registered in _listOCRControl at once. An empty list
@@ -595,7 +592,7 @@ namespace View
         }
 
         /// <summary>
-        /// The document type list is filled only once, while mValidator is null. Only validators
+        /// The document type list is filled only once, while _validator is null. Only validators
         /// whose DocumentId equals DOCUMENT_ID are listed. When no validator matches, the list is
         /// empty and nothing is selected.
         /// </summary>
@@ -604,7 +601,7 @@ namespace View
             Logger.Debug(String.Format("OnPropertyValidatorCapabititiesChanged: {0}", e.NewValue.Count));
             Model.Pattern.Handler.InvokeUI(this, () =>
             {
-                if (mValidator == null)
+                if (_validator == null)
                 {
                     List<TypeDocument> lstTypeDocument = new List<TypeDocument>();
                     foreach (KeyValuePair<string, PropertyValidator> kvp in e.NewValue)

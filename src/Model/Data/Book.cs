@@ -368,15 +368,15 @@ namespace Model.Data
     /// </summary>
     public class ValidatorManager : Singleton<ValidatorManager>
     {
-        private Session.SessionManager mSession= Session.SessionManager.GetInstance();
+        private Session.SessionManager _session= Session.SessionManager.GetInstance();
         private const string VALIDATOR_PATH = "./Validator";
-        private Dictionary<string, PropertyValidator> s_validators;
+        private Dictionary<string, PropertyValidator> _validators;
 
         public event EventHandler<PropertyEventArgs<Dictionary<string, PropertyValidator>>> ValidatorCapabititiesChanged;
 
         private ValidatorManager()
         {
-            s_validators = new Dictionary<string, PropertyValidator>();
+            _validators = new Dictionary<string, PropertyValidator>();
             Book.NewPageAdded += Book_NewPageAdded;
             ValidatorCapabititiesChanged += ValidatorManager_ValidatorCapabititiesChanged;
         }
@@ -425,7 +425,7 @@ namespace Model.Data
         public void Load()
         {
             LoadValidator();
-            mSession.LoginEvent += Session_LoginEvent;
+            _session.LoginEvent += Session_LoginEvent;
         }
 
         private void Session_LoginEvent(object sender, PropertyEventArgs<Session.SessionState> e)
@@ -434,7 +434,7 @@ namespace Model.Data
             {
                 // The server is asked only while nothing is cached, so a cached file stops further
                 // refreshes.
-                if (s_validators.Count == 0)
+                if (_validators.Count == 0)
                 {
                     Task.Run(async () => await Get());
                 }
@@ -447,23 +447,23 @@ namespace Model.Data
             {
                 Directory.CreateDirectory(VALIDATOR_PATH);
             }
-            Json.Dump(s_validators, "./Validator/validator.json");
+            Json.Dump(_validators, VALIDATOR_PATH + "/validator.json");
         }
 
         private void LoadValidator()
         {
-            s_validators = Json<Dictionary<string, PropertyValidator>>.Load("./Validator/validator.json");
-            if (s_validators.Count > 0)
+            _validators = Json<Dictionary<string, PropertyValidator>>.Load(VALIDATOR_PATH + "/validator.json");
+            if (_validators.Count > 0)
             {
-                ValidatorCapabititiesChanged?.Invoke(null, new PropertyEventArgs<Dictionary<string, PropertyValidator>>(null, s_validators));
+                ValidatorCapabititiesChanged?.Invoke(null, new PropertyEventArgs<Dictionary<string, PropertyValidator>>(null, _validators));
             }
         }
 
         public PropertyValidator GetValidator(string documentType)
         {
-            if (s_validators.ContainsKey(documentType))
+            if (_validators.ContainsKey(documentType))
             {
-                return s_validators[documentType];
+                return _validators[documentType];
             }
             return null;
         }
@@ -477,35 +477,35 @@ namespace Model.Data
             foreach (Newtonsoft.Json.Linq.JObject data in (Newtonsoft.Json.Linq.JArray)json["Data"])
             {
                 List<PropertyDetail> details = Json<List<PropertyDetail>>.Loads(((Newtonsoft.Json.Linq.JArray)data["FieldDefs"]).ToString());
-                Dictionary<string, PropertyDetail> dd = new Dictionary<string, PropertyDetail>();
+                Dictionary<string, PropertyDetail> fieldDefinitions = new Dictionary<string, PropertyDetail>();
                 foreach (PropertyDetail detail in details)
                 {
                     detail.FilterReference();
-                    dd[detail.Name] = detail;
+                    fieldDefinitions[detail.Name] = detail;
                 }
 
                 Newtonsoft.Json.Linq.JArray contentTypes = (Newtonsoft.Json.Linq.JArray)data["ContentTypes"];
-                string mName = (string)data["Name"];
-                int mType = (int)data["Type"];
-                string mId = (string)data["Id"];
+                string documentName = (string)data["Name"];
+                int documentType = (int)data["Type"];
+                string documentId = (string)data["Id"];
 
                 foreach (Newtonsoft.Json.Linq.JObject content in contentTypes)
                 {
                     PropertyValidator validator = new PropertyValidator();
                     validator.Id = content["Id"].ToString();
                     validator.Name = content["Name"].ToString();
-                    validator.DocumentId = mId;
-                    validator.DocumentName = mName;
-                    validator.DocumentType = mType;
+                    validator.DocumentId = documentId;
+                    validator.DocumentName = documentName;
+                    validator.DocumentType = documentType;
 
                     foreach (Newtonsoft.Json.Linq.JObject field in (Newtonsoft.Json.Linq.JArray)content["Fields"])
                     {
                         string fieldName = field["Name"].ToString();
                         // Fields named in a content type but missing from FieldDefs are logged and
                         // skipped.
-                        if (dd.ContainsKey(fieldName))
+                        if (fieldDefinitions.ContainsKey(fieldName))
                         {
-                            validator.Validator[fieldName] = dd[fieldName];
+                            validator.Validator[fieldName] = fieldDefinitions[fieldName];
                         } else
                         {
                             Logger.Error(string.Format("Incorrect field {0} of document {1} - ['Fields']", fieldName, content["Name"]));
@@ -548,13 +548,13 @@ namespace Model.Data
         {
             Logger.Debug("Get EDocTypes");
             string url = ConfigurationManager.GetInstance().ServerUrl + "/edoc/DOC/UScan/GetEDocTypes";
-            System.Net.Http.HttpResponseMessage response = await mSession.Client.GetAsync(url);
+            System.Net.Http.HttpResponseMessage response = await _session.Client.GetAsync(url);
             Logger.Debug(string.Format("Get EDocTypes response: {0}", response.StatusCode));
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
                 Newtonsoft.Json.Linq.JObject json = Newtonsoft.Json.Linq.JObject.Parse(await response.Content.ReadAsStringAsync());
-                s_validators = Parse(json);
-                ValidatorCapabititiesChanged?.Invoke(null, new PropertyEventArgs<Dictionary<string, PropertyValidator>>(null, s_validators));
+                _validators = Parse(json);
+                ValidatorCapabititiesChanged?.Invoke(null, new PropertyEventArgs<Dictionary<string, PropertyValidator>>(null, _validators));
             }
             else
             {
@@ -596,12 +596,12 @@ namespace Model.Data
         private void Book_PropertyChanged(object sender, PropertyEventArgs<PropertyState> e)
         {
             Book book = (Book)sender;
-            if (e.Name == "ImportState")
+            if (e.Name == nameof(book.Property.ImportState))
             {
                 if (e.NewValue == PropertyState.Success)
                 {
                     // A successful import fires NewBookLoaded, and its handler logs the New state.
-                    NewBookLoaded?.Invoke(this, new PropertyEventArgs<Book>(null, (Book)sender));
+                    NewBookLoaded?.Invoke(this, new PropertyEventArgs<Book>(null, book));
                 }
             }
         }

@@ -41,8 +41,8 @@ namespace Model.Data
             {
                 return false;
             }
-            Signature cfgObj = (Signature)obj;
-            if (string.Equals(PathImage, cfgObj.PathImage) && string.Equals(Token, cfgObj.Token))
+            Signature other = (Signature)obj;
+            if (string.Equals(PathImage, other.PathImage) && string.Equals(Token, other.Token))
             {
                 return true;
             }

@@ -82,11 +82,11 @@ namespace Model.Data
             AutoSign = cfg.AutoSign;
             Logger.Debug($"Read existing signatures. Count {_listSign.Count}");
 
-            foreach (var key in _listSign)
+            foreach (var signature in _listSign)
             {
-                if (key.IsActive)
+                if (signature.IsActive)
                 {
-                    CurrentSignature = key;
+                    CurrentSignature = signature;
                     break;
                 }
             }
@@ -153,9 +153,9 @@ namespace Model.Data
                 File.WriteAllBytes(path, output);
                 Logger.Debug("Sign " + path + " with " + signature.PathImage + ". Success");
             }
-            catch (Exception v)
+            catch (Exception e)
             {
-                Logger.Debug("Sign " + path + " with " + signature.PathImage + ". Error " + v);
+                Logger.Debug("Sign " + path + " with " + signature.PathImage + ". Error " + e);
             }
         }
 
@@ -234,21 +234,21 @@ namespace Model.Data
         /// set to its position. For a known one, the list's own entry is only made current. Always
         /// returns true.
         /// </summary>
-        public bool Active(Signature cfg)
+        public bool Active(Signature signature)
         {
-            Logger.Info(string.Format("Active new signature: {0}", cfg));
-            if (!_listSign.Contains(cfg))
+            Logger.Info(string.Format("Active new signature: {0}", signature));
+            if (!_listSign.Contains(signature))
             {
                 Logger.Info("Add new signature");
-                cfg.Id = _listSign.Count;
-                _listSign.Add(cfg);
+                signature.Id = _listSign.Count;
+                _listSign.Add(signature);
                 CapabilitiesChanged?.Invoke(this, new PropertyEventArgs<List<Signature>>(null, _listSign));
             }
-            cfg = _listSign.Find(s => s.Equals(cfg));
+            signature = _listSign.Find(s => s.Equals(signature));
 
-            if (!cfg.Equals(CurrentSignature))
+            if (!signature.Equals(CurrentSignature))
             {
-                CurrentSignature = cfg;
+                CurrentSignature = signature;
             }
 
             return true;

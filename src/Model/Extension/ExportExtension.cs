@@ -151,13 +151,13 @@ namespace Model.Extension
                 // render; creating it throws if the file is missing.
                 PdfFont font = PdfFontFactory.CreateFont(FONT, "Identity-H");
                 // The title cell spans both columns of the table.
-                Cell cell11 = new Cell(1, 2)
+                Cell titleCell = new Cell(1, 2)
                         .Add(new Paragraph(tableName))
                         .SetFont(font)
                         .SetFontSize(13)
                         .SetFontColor(DeviceGray.BLACK)
                         .SetTextAlignment(TextAlignment.CENTER);
-                table.AddHeaderCell(cell11);
+                table.AddHeaderCell(titleCell);
 
                 foreach (string fields in ToCellList(rows[0]))
                 {
@@ -187,20 +187,20 @@ namespace Model.Extension
             List<Row> rows = DecorateGeneralTable(book);
             ManipulateTable(book, pdfDoc, "Thông tin chung", rows);
 
-            List<Row> rows_1 = DecorateFields(book);
-            ManipulateTable(book, pdfDoc, "Thông tin các trường đã nhập", rows_1);
+            List<Row> fieldRows = DecorateFields(book);
+            ManipulateTable(book, pdfDoc, "Thông tin các trường đã nhập", fieldRows);
         }
 
         private static void ExportProperty(this Book book, RtfDocument rtfDoc)
         {
             List<Row> rows = DecorateGeneralTable(book);
-            DW.RtfWriter.RtfTable table_1 = book.ManipulateTable(rtfDoc, "Thông tin chung", rows);
+            DW.RtfWriter.RtfTable generalTable = book.ManipulateTable(rtfDoc, "Thông tin chung", rows);
             // The RTF break is set on the first table instead of an area break, so both tables
             // follow the last image page.
-            table_1.StartNewPage = true;
+            generalTable.StartNewPage = true;
 
-            List<Row> rows_1 = DecorateFields(book);
-            ManipulateTable(book, rtfDoc, "Thông tin các trường đã nhập", rows_1);
+            List<Row> fieldRows = DecorateFields(book);
+            ManipulateTable(book, rtfDoc, "Thông tin các trường đã nhập", fieldRows);
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Model.Extension
     {
         private static Dictionary<string, Process> s_process = new Dictionary<string, Process>();
         private static object s_lock = new object();
-        private static BarcodeChecker barcodeScanner = new BarcodeChecker();
+        private static BarcodeChecker s_barcodeChecker = new BarcodeChecker();
         /// <summary>
         /// Converts a PDF with an external tool at 200 DPI into a temp folder; a watcher adds each
         /// PNG as a page as it is written and deletes it.
@@ -59,7 +59,7 @@ namespace Model.Extension
                 s_process[book.Name] = proc;
             }
             proc.StartInfo.FileName = "pdftopng.exe";
-            proc.StartInfo.Arguments = $"-r 200 \"{path}\" \"{tempDir}\"";
+            proc.StartInfo.Arguments = $"-r {Book.MINIMUM_IMPORT_RESOLUTION} \"{path}\" \"{tempDir}\"";
             proc.StartInfo.UseShellExecute = false;
             proc.StartInfo.CreateNoWindow = true;
             proc.Start();
@@ -133,7 +133,7 @@ namespace Model.Extension
             else if (path.ToLower().EndsWith(".jpg") || path.ToLower().EndsWith(".jpeg") || path.ToLower().EndsWith(".png"))
             {
                 // The barcode result is discarded.
-                barcodeScanner.IsBarcode(path);
+                s_barcodeChecker.IsBarcode(path);
                 book.AddPage(path);
             }
             else

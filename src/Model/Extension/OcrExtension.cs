@@ -151,7 +151,7 @@ namespace Model.Extension
 
                     if (Singleton<DockerManager>.GetInstance().IsReady == false)
                     {
-                        Model.Logging.Logger.Debug($"Ignore request OCR information for {book.Name}. OCR is not ready.");
+                        Logger.Debug($"Ignore request OCR information for {book.Name}. OCR is not ready.");
 
                         return;
                     }
@@ -162,7 +162,7 @@ namespace Model.Extension
                     {
                         if (book.Property.OcrState == PropertyState.InProgress)
                         {
-                            Model.Logging.Logger.Debug($"Request OCR information for {book.Name} is on going");
+                            Logger.Debug($"Request OCR information for {book.Name} is on going");
                             return;
                         }
                         book.SetOcrState(PropertyState.InProgress);
@@ -231,7 +231,7 @@ namespace Model.Extension
                 {
                     // Exceptions outside the response parsing are logged and end the request as
                     // failed, so a later request is not blocked.
-                    Model.Logging.Logger.Debug($"GetOcrFields Exception: {e}");
+                    Logger.Debug($"GetOcrFields Exception: {e}");
                     book.SetOcrState(PropertyState.Fail);
                 }
                 

@@ -33,7 +33,7 @@ namespace Model.Utils
         private void Book_PropertyChanged(object sender, PropertyEventArgs<PropertyState> e)
         {
             Book book = (Book)sender;
-            if (e.Name == "ImportState")
+            if (e.Name == nameof(book.Property.ImportState))
             {
                 if (e.NewValue == PropertyState.Success)
                 {
@@ -71,8 +71,8 @@ namespace Model.Utils
             {
                 if (filePaths.Count > 0 )
                 {
-                    string ex = new FileInfo(filePaths[0]).Extension;
-                    if (IsOneBookPerDocument(ex))
+                    string extension = new FileInfo(filePaths[0]).Extension;
+                    if (IsOneBookPerDocument(extension))
                     {
                         // A PDF or TIFF may hold many pages, so each file gets its own new book
                         // and Begin expects one completion per file.
